@@ -1,0 +1,70 @@
+using Newtonsoft.Json;
+using System;
+using System.ComponentModel;
+using SOA.Persistent;
+namespace dorrodor.IPD.Entity.IpdPs
+{
+     ///替代订单标准特殊要求表
+     ///C#对象，属性跟数据库字段一一对应，属性名称必须和数据库字段名称一致，大小写也必须一样
+    /// 属性类型对应数据库数据类型，string->Varchar2,DateTime->Date,Int32->Number等
+     ///否则插入数据库或从数据库查询数据时，可能抛出异常类型不匹配，
+     ///[Table("SPECIAL_STDSPEC")]：表示数据表名称，如果C#类名等于数据表名称，可以省略此配置
+     ///[Serializable]：类可序列化，便于在网络上传输数据
+     ///[JsonObject]：便于服务器和客户端进行json格式数据传输
+     ///[DisplayName("记录主键")] ：属性的显示名称
+     ///[Persistent("PKID")]：数据访问层组件，自动生成对应的insert,update等sql语句
+     [Serializable]
+     [Table("SPECIAL_STDSPEC")]
+     [JsonObject]
+     public class SPECIAL_STDSPEC
+     {
+          		///:标准号:
+        [Persistent("STDSPEC")]
+        [DisplayName("标准号")]
+        public string STDSPEC{get;set;}
+        
+
+        ///:备注:
+        [Persistent("ORD_CON")]
+        [DisplayName("备注")]
+        public string ORD_CON{get;set;}
+        
+
+        ///:录入日期:
+        [Persistent("INS_DATE")]
+        [DisplayName("录入日期")]
+        public string INS_DATE{get;set;}
+        
+
+        ///:录入时刻:
+        [Persistent("INS_TIME")]
+        [DisplayName("录入时刻")]
+        public string INS_TIME{get;set;}
+        
+
+        ///:录入人员:
+        [Persistent("INS_EMP")]
+        [DisplayName("录入人员")]
+        public string INS_EMP{get;set;}
+        
+
+        ///:更新日期:
+        [Persistent("UPD_DATE")]
+        [DisplayName("更新日期")]
+        public string UPD_DATE{get;set;}
+        
+
+        ///:更新时刻:
+        [Persistent("UPD_TIME")]
+        [DisplayName("更新时刻")]
+        public string UPD_TIME{get;set;}
+        
+
+        ///:更新人员:
+        [Persistent("UPD_EMP")]
+        [DisplayName("更新人员")]
+        public string UPD_EMP{get;set;}
+        
+
+     }
+}

@@ -1,0 +1,46 @@
+using Newtonsoft.Json;
+using System;
+using System.ComponentModel;
+using SOA.Persistent;
+namespace dorrodor.IPD.Entity.IpdPs
+{
+     ///钢厂替代基价表
+     ///C#对象，属性跟数据库字段一一对应，属性名称必须和数据库字段名称一致，大小写也必须一样
+    /// 属性类型对应数据库数据类型，string->Varchar2,DateTime->Date,Int32->Number等
+     ///否则插入数据库或从数据库查询数据时，可能抛出异常类型不匹配，
+     ///[Table("TB_BASEPRICE")]：表示数据表名称，如果C#类名等于数据表名称，可以省略此配置
+     ///[Serializable]：类可序列化，便于在网络上传输数据
+     ///[JsonObject]：便于服务器和客户端进行json格式数据传输
+     ///[DisplayName("记录主键")] ：属性的显示名称
+     ///[Persistent("PKID")]：数据访问层组件，自动生成对应的insert,update等sql语句
+     [Serializable]
+     [Table("TB_BASEPRICE")]
+     [JsonObject]
+     public class TB_BASEPRICE
+     {
+          		///:钢种:
+        [Persistent("TRADENO")]
+        [DisplayName("钢种")]
+        public string TRADENO{get;set;}
+        
+
+        ///:交货状态:
+        [Persistent("DELIDESCRIPTION")]
+        [DisplayName("交货状态")]
+        public string DELIDESCRIPTION{get;set;}
+        
+
+        ///:品种:薄板、厚板、扁钢
+        [Persistent("TRADENOTYPE")]
+        [DisplayName("品种")]
+        public string TRADENOTYPE{get;set;}
+        
+
+        ///:基价:
+        [Persistent("BASEPRICE")]
+        [DisplayName("基价")]
+        public string BASEPRICE{get;set;}
+        
+
+     }
+}

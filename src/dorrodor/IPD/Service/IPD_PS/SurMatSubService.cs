@@ -1,0 +1,321 @@
+using dorrodor.IPD.Entity.IpdPs;
+using dorrodor.IPD.Entity.IPD_PS;
+using log4net;
+using Newtonsoft.Json;
+using SinglePlateHandle.Enity;
+using SOA.Objects;
+using SOA.Persistent;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace dorrodor.IPD.Service.IPD_PS
+{
+    /// <summary>
+    /// 板坯替代查询用
+    /// 调用板坯查询相关的Service
+    /// </summary>
+    public class SurMatSubService
+    {
+        private static readonly ILog logger = LogManager.GetLogger(typeof(SurMatSubService));
+
+        public IList<SUPERSEDE> GetUnConSUPERSEDE()
+        {
+            StringBuilder sb = new StringBuilder();
+            IList<SUPERSEDE> list = null;
+
+            try
+            {
+                sb.AppendLine("SELECT *  FROM SUPERSEDE");
+                using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db"))
+                {
+                    list = db.Query<SUPERSEDE>(sb.ToString());
+                }
+            }
+            catch (Exception e)
+            {
+                logger.Error("GetUnConSUPERSEDE 报错", e);
+            }
+
+            return list;
+        }
+
+        public IList<SUPERSEDE_HISTORY> GetUnConSUPERSEDEHIS()
+        {
+            StringBuilder sb = new StringBuilder();
+            IList<SUPERSEDE_HISTORY> list = null;
+
+            try
+            {
+                sb.AppendLine("SELECT *  FROM SUPERSEDE_HISTORY where 1=1");
+                sb.AppendLine(" and HAN_RSL <> 'S'");
+                sb.AppendLine(" and to_date(SUB_DATE,'yyyy-mm-dd hh24:mi:ss') >= to_date('" + DateTime.Now.AddHours(-12).ToString("yyyy-MM-dd HH:mm:ss") + "','yyyy-mm-dd hh24:mi:ss')");
+
+                using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db"))
+                {
+                    list = db.Query<SUPERSEDE_HISTORY>(sb.ToString());
+                }
+            }
+            catch (Exception e)
+            {
+                logger.Error("GetUnConSUPERSEDE 报错", e);
+            }
+
+            return list;
+        }
+
+        public IList<TB_STOCK> GetTB_STOCK()
+        {
+            StringBuilder sb = new StringBuilder();
+            IList<TB_STOCK> list = null;
+
+            try
+            {
+                sb.AppendLine("SELECT *  FROM TB_STOCK where 1=1");
+                sb.AppendLine(" and to_date(STOCK_DATE,'yyyy-mm-dd hh24:mi:ss') > to_date('" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss") + "','yyyy-mm-dd hh24:mi:ss')");
+
+                using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db"))
+                {
+                    list = db.Query<TB_STOCK>(sb.ToString());
+                }
+            }
+            catch (Exception e)
+            {
+                logger.Error("GetTB_STOCK 报错", e);
+            }
+
+            return list;
+        }
+
+        public IList<TB_NEW_ORD> GetTB_NEW_ORD()
+        {
+            StringBuilder sb = new StringBuilder();
+            IList<TB_NEW_ORD> list = null;
+
+            try
+            {
+                sb.AppendLine("SELECT *  FROM TB_NEW_ORD where 1=1");
+                sb.AppendLine(" and STATUS = 'N'");
+
+                using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db"))
+                {
+                    list = db.Query<TB_NEW_ORD>(sb.ToString());
+                }
+            }
+            catch (Exception e)
+            {
+                logger.Error("GetTB_NEW_ORD 报错", e);
+            }
+
+            return list;
+        }
+
+        public IList<ONWAY_PLA_FUNGIBLE_SPECI> GetONWAY_PLA_FUNGIBLE_SPECI()
+        {
+            StringBuilder sb = new StringBuilder();
+            IList<ONWAY_PLA_FUNGIBLE_SPECI> list = null;
+
+            try
+            {
+                sb.AppendLine("SELECT *  FROM ONWAY_PLA_FUNGIBLE_SPECI where 1=1");
+                using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db"))
+                {
+                    list = db.Query<ONWAY_PLA_FUNGIBLE_SPECI>(sb.ToString());
+                }
+            }
+            catch (Exception e)
+            {
+                logger.Error("GetUnConSUPERSEDE 报错", e);
+            }
+
+            return list;
+        }
+
+        public IList<TB_STDSPEC> GetSTDSPEC_Only_One()
+        {
+            StringBuilder sb = new StringBuilder();
+            IList<TB_STDSPEC> list = null;
+
+            try
+            {
+               sb.AppendLine(" select STDSPEC from TELMEREX.BP_ORDER_ITEM boi  where boi.CUST_DEL_TO_DATE >  TO_CHAR(SYSdate + '-90' ,'yyyyMMdd') GROUP BY STDSPEC HAVING count(STDSPEC) =1");
+
+                using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db_sur"))
+                {
+                    list = db.Query<TB_STDSPEC>(sb.ToString());
+                }
+            }
+            catch (Exception e)
+            {
+                logger.Error("GetSTDSPEC_Only_One 报错", e);
+            }
+
+            return list;
+        }
+
+        public IList<BP_ORDER_ITEM> GetOrder(string strWHereOrd, string str, string strSpecialOrd)
+        {
+            StringBuilder sb = new StringBuilder();
+            StringBuilder orderSb = new StringBuilder();
+            IList<BP_ORDER_ITEM> list = null;
+
+            sb.AppendLine("  SELECT * from("); //下线的板坯数和板坯重量
+            sb.AppendLine("  SELECT DISTINCT");
+
+            sb.AppendLine("  ORD_REMARK.REMARK ,");
+
+            sb.AppendLine("  BOI.ORD_NO, BOI.ORD_ITEM, QQD.THK_TOL_MIN ,QQD.THK_TOL_MAX ,BOI.REC_STS, BOI.PLN_ORD, BOI.PLN_ORD_ITEM, BOI.ORD_STS, BOI.HOLD_FL, BOI.HOLD_DATE, BOI.HOLD_TIME, BOI.HOLD_EMP_ID                              ");
+            sb.AppendLine(", BOI.CURRENCY, BOI.EXTRA_FL, BOI.DISCON_PRC, BOI.TOT_PRC, BOI.TRANS_PRC, BOI.EMP_ID, BOI.PROD_PRC, BOI.REG_DATE, BOI.REG_TIME, BOI.CONF_DATE                                ");
+            sb.AppendLine(", BOI.CONF_TIME, BOI.CONF_EMP_ID, BOI.CUST_CD, BOI.ORD_CUST_CD, BOI.PROD_DGR, BOI.SALE_WAY, BOI.DEPT_CD, BOI.DEST_CD, BOI.DEST_DETAIL                                        ");
+            sb.AppendLine(", BOI.ENDUSE_CD, BOI.STLGRD, BOI.PAYMENT_COND, BOI.DEL_COND, BOI.DEL_TOL_UNIT, BOI.DEL_TOL_MAX, BOI.DEL_TOL_MIN, BOI.WGT_UNIT, BOI.WGT_GRP                                   ");
+            sb.AppendLine(", BOI.PROD_WGT, BOI.PROD_WGT_MIN, BOI.PROD_WGT_MAX, BOI.TOT_WGT, BOI.STDSPEC, BOI.STDSPEC_YY, BOI.ORD_SIZE, BOI.ORD_WID, BOI.ORD_LEN, BOI.ORD_THK                            ");
+            sb.AppendLine(", BOI.INDIA, BOI.OUTDIA, BOI.CAN_FL, BOI.CAN_DATE, BOI.CAN_TIME, BOI.CAN_EMP_ID, BOI.MOD_FL, BOI.MOD_DATE, BOI.MOD_TIME, BOI.DEL_FR_DATE, BOI.DEL_TO_DATE                    ");
+            sb.AppendLine(", BOI.CUST_DEL_FR_DATE, BOI.CUST_DEL_TO_DATE, BOI.ORD_PROD_END_DATE, BOI.ORD_PROD_END_TIME, BOI.ORD_SHIP_END_DATE, BOI.ORD_SHIP_END_TIME, BOI.ORD_ACCP_DATE                  ");
+            sb.AppendLine(", BOI.ORD_ACCP_TIME, BOI.CUST_REQ_PLANT, BOI.TENT_REQ_PLANT, BOI.CONF_PLANT, BOI.CUST_SPEC_NO, BOI.MARKING_WAY, BOI.STAMP, BOI.TRANSP_WAY, BOI.ORD_KND                       ");
+            sb.AppendLine(", BOI.TRIM_FL, BOI.URGNT_FL, BOI.UST_FL, BOI.PAYMENT_FL, BOI.PAYMENT_DATE, BOI.PAYMENT_TIME, BOI.PAYMENT_EMP_ID, BOI.PACK_WAY, BOI.PACK_WGT_MAX                              ");
+            sb.AppendLine(", BOI.PACK_WGT_MIN, BOI.NUM_PROD, BOI.SALE_EMP_ID, BOI.END_CUST_CD, BOI.INSP_CD, BOI.DOME_FL, BOI.PROD_CD, BOI.PROD_THK_TGT, BOI.SIZE_KND, BOI.ORD_LEN_MIN                   ");
+            sb.AppendLine(", BOI.ORD_LEN_MAX, BOI.MATR_FL, BOI.CONT_END_DATE, BOI.CONT_END_TIME, BOI.CONT_END_EMP_ID, BOI.VESSEL_NO, BOI.CUST_REQ_NO, BOI.COLOR_STROKE, BOI.RELEASE_DATE                ");
+            sb.AppendLine(", BOI.RELEASE_TIME, BOI.RELEASE_EMP_ID, BOI.PLN_SMS_PLT, BOI.PLN_MILL_PLT, BOI.CFM_SMS_PLT, BOI.CFM_MILL_PLT, BOI.HTM_SHOT_BLAST                                             ");
+            sb.AppendLine(", BOI.INS_DATE, BOI.INS_TIME, BOI.INS_EMPID, BOI.INS_PGMID, BOI.UPD_DATE, BOI.UPD_TIME, BOI.UPD_EMPID, BOI.UPD_PGMID, BOI.SEALMEMO                                           ");
+            sb.AppendLine(", BOI.INSPUNITCODEA, BOI.INSPUNITCODEB, BOI.INSPUNITCODEC, BOI.PRODSPECNOA, BOI.PRODSPECNOB, BOI.PRODSPECNOC, BOI.PAINTNUM, BOI.LP_HD_THK, BOI.LP_MD_THK, BOI.LP_TL_THK      ");
+            sb.AppendLine(", BOI.LP_LEN1, BOI.LP_LEN2, BOI.LP_LEN3, BOI.LP_LEN4, BOI.LP_LEN5, BOI.IMP_CONT, BOI.INSPECT_ORGAN, BOI.CONTRACT_NO, BOI.TRIAL_PRODUCT, BOI.TRIAL_NUM, BOI.TRIAL_STR         ");
+            sb.AppendLine(", BOI.TRIAL_END, BOI.SIDEMARK, BOI.JIT_STRINGA, BOI.JIT_STRINGB, BOI.JIT_STRINGC, BOI.JITID, BOI.JIT_FLAG, BOI.QO_FL, BOI.SAMPLE_MEMO, BOI.SIZE_MEMO, BOI.PACK_MEMO          ");
+            sb.AppendLine(", BOI.FLUSH_FL, BOI.APPOINT_PLT, BOI.MORD_DESIGN_WGT, BOI.MORD_FL, BOI.APPOINT_PLT_REASON, BOI.SURFACE_REQUESTS, BOI.STAMP_FL, BOI.UST_INSP_FL, BOI.SPRAY_FL                 ");
+            sb.AppendLine(", BOI.BUFPOOL_CD, BOI.MULTI_INSP_FL, BOI.CONTRACT_DATE, BOI.DELIVERY_STATUS, BOI.CUST_CLASS, BOI.CUST_LEVEL, BOI.SPECIAL_OPR_REQ, BOI.WITNESS_CONTENT, BOI.COGGING_FLAG      ");
+            sb.AppendLine(", BOI.STD_DET_CLASS_CD, BOI.STD_DET_CLASS_LVL, BOI.CERT_NOTE, BOI.INSPECT_FLAG, BOI.E2E_CUST, BOI.CUST_PURCHASE, BOI.GUID, BOI.NEW_CLASS_STATE, BOI.FACEPAINT                ");
+            sb.AppendLine(", BOI.IS_JC, BOI.UST_JC, BOI.LEVEL_JM, BOI.ORDER_NOFH, BOI.ITEM_NOFH, BOI.ORDER_THK_JC, BOI.ORDER_THK_FC, BOI.TYPEFH, BOI.PRODTYPENO, BOI.STEEL_SPRAY                        ");
+            sb.AppendLine(", BOI.STEEL_PACK, BOI.STEEL_SHOTBLAST, BOI.STEEL_SLOTEPROCESS, BOI.ORDERQTY, BOI.ORDER_CNT, BOI.DELIVERY_STATUS1, BOI.DELIVERY_STATUS2, BOI.DELIVERY_STATUS3                 ");
+            sb.AppendLine(", BOI.SPECNOA, BOI.SPECNOB, BOI.SPECNOC, BOI.SPECNOA_YY, BOI.SPECNOB_YY, BOI.SPECNOC_YY, BOI.INSPUNITCODE, BOI.SUBCUSTNO, BOI.ISSHIPORDER, BOI.SAILINGDATE                   ");
+            sb.AppendLine(", BOI.MARINEBOARD, BOI.ORDERNOYPK, BOI.ORDERITEMYPK, BOI.SORTINGMARK, BOI.UST_FL_PRINT, BOI.PRINTUTLEVEL, BOI.RULLBOARDCUT, BOI.PAINTUPT, BOI.ORDERPRICEB                    ");
+            sb.AppendLine(", BOI.ADJUSTPRICE, BOI.HOTUT, BOI.HOTUTRATE, BOI.SPECIALSIGN, BOI.UST_MODE, BOI.INSP_CD1, BOI.INSP_CD2, BOI.QKL_CUSTNO                                                       ");
+            sb.AppendLine(", CPP.ORD_WGT                                                                                                            ");
+            sb.AppendLine(" , round((SELECT COUNT(A.REQ_SEQ_NO)                             ");
+            sb.AppendLine(" FROM TELMEREX.EP_REQ_SLAB_D A, TELMEREX.EP_REQ_SLAB B            ");
+            sb.AppendLine(" WHERE  1 = 1                                                    ");
+            sb.AppendLine(" AND A.ORD_NO = BOI.ORD_NO AND A.ORD_ITEM = BOI.ORD_ITEM    ");
+            sb.AppendLine(" AND A.BLOCK_SEQ >= '01'                                    ");
+            sb.AppendLine(" AND A.SEQ >= '01'                                          ");
+            sb.AppendLine(" And B.REQ_SEQ_NO = A.REQ_SEQ_NO                            ");
+            sb.AppendLine(" AND A.ORD_FL = '1'                                         ");
+            sb.AppendLine(" AND B.REC_STS = '1') + (NVL(CPP.ORD_REM_WGT, 0) - CPP.ORD_WGT * (CPP.DEL_TOL_MAX + ABS(CPP.DEL_TOL_MIN)) / 100) / TRUNC(((BOI.ORD_WID / 1000) * (BOI.ORD_LEN / 1000) * (BOI.ORD_THK / 1000)) * 7.85, 3)) AS SUB_LACK_NUM "); //替代缺块数量
+            sb.AppendLine(" ,nvl((SELECT sum(A.wgt)                                              ");
+            sb.AppendLine("  FROM TELMEREX.EP_REQ_SLAB_D A, TELMEREX.EP_REQ_SLAB B                ");
+            sb.AppendLine("  WHERE  1 = 1                                                   ");
+            sb.AppendLine("  AND A.ORD_NO = BOI.ORD_NO AND A.ORD_ITEM = BOI.ORD_ITEM        ");
+            sb.AppendLine("  AND A.BLOCK_SEQ >= '01'                                        ");
+            sb.AppendLine("  AND A.SEQ >= '01'                                              ");
+            sb.AppendLine("  And B.REQ_SEQ_NO = A.REQ_SEQ_NO                                ");
+            sb.AppendLine("  AND A.ORD_FL = '1'                                             ");
+            sb.AppendLine("  AND B.REC_STS = '1'),0)  + (NVL(CPP.ORD_REM_WGT, 0) -  CPP.ORD_WGT * (CPP.DEL_TOL_MAX + ABS(CPP.DEL_TOL_MIN)) / 100)  AS SUB_LACK_WGT                                         "); //替代缺块重量 = 替代板坯生计划重量+（ORD_REM_WGT欠量 - 重量 × （公差上限 + 公差下限的绝对值） / 100 
+            sb.AppendLine(",QQT.HTM_METH1                                                                                                                  "); //切板时，必须做切板倍尺处理
+            sb.AppendLine(",QQT.HTM_METH2                                                                                                                  "); //切板时，必须做切板倍尺处理（第二个倍数）            
+            sb.AppendLine(",QQT.HTM_METH3                                                                                                                  "); //切板时，必须做切板倍尺处理（第三个倍数）
+            sb.AppendLine(",MATR.ROUNDSTD                                                                                                                  "); //特殊性能设定
+            sb.AppendLine("            ,round((SELECT COUNT(A.REQ_SEQ_NO)      ");	//解析可下线板坯数
+            sb.AppendLine(" FROM TELMEREX.EP_REQ_SLAB_D A, TELMEREX.EP_REQ_SLAB B    ");
+            sb.AppendLine(" WHERE  1 = 1                                                                                                                                                                                                          ");
+            sb.AppendLine(" AND A.ORD_NO = BOI.ORD_NO AND A.ORD_ITEM = BOI.ORD_ITEM                                                                                                                                                               ");
+            sb.AppendLine(" AND A.BLOCK_SEQ >= '01'                                                                                                                                                                                               ");
+            sb.AppendLine(" AND A.SEQ >= '01'                                                                                                                                                                                                     ");
+            sb.AppendLine(" And B.REQ_SEQ_NO = A.REQ_SEQ_NO                                                                                                                                                                                       ");
+            sb.AppendLine(" AND A.ORD_FL = '1'                                                                                                                                                                                                    ");
+            sb.AppendLine(" AND B.REC_STS = '1') ) SLAB_LACK_NUM                                                                                                                                                                                  ");
+            sb.AppendLine(" ,round((SELECT COUNT(A.REQ_SEQ_NO)                                                                                                                                                                                    ");
+            sb.AppendLine(" FROM TELMEREX.EP_REQ_SLAB_D A, TELMEREX.EP_REQ_SLAB B                                                                                                                                                                       ");
+            sb.AppendLine(" WHERE  1 = 1                                                                                                                                                                                                          ");
+            sb.AppendLine(" AND A.ORD_NO = BOI.ORD_NO AND A.ORD_ITEM = BOI.ORD_ITEM                                                                                                                                                               ");
+            sb.AppendLine(" AND A.BLOCK_SEQ >= '01'                                                                                                                                                                                               ");
+            sb.AppendLine(" AND A.SEQ >= '01'                                                                                                                                                                                                     ");
+            sb.AppendLine(" And B.REQ_SEQ_NO = A.REQ_SEQ_NO                                                                                                                                                                                       ");
+            sb.AppendLine(" AND A.ORD_FL = '1'                                                                                                                                                                                                    ");
+            sb.AppendLine(" AND B.REC_STS = '1') + (NVL(CPP.ORD_REM_WGT, 0) - CPP.ORD_WGT * (CPP.DEL_TOL_MAX + ABS(CPP.DEL_TOL_MIN)) / 100) / TRUNC(((BOI.ORD_WID / 1000) * (BOI.ORD_LEN / 1000) * (BOI.ORD_THK / 1000)) * 7.85, 3))  AS LACK_NUM ");   //下线+替代板坯数
+            sb.AppendLine("FROM TELMEREX.cp_prc CPP                                                                                                           ");
+            sb.AppendLine("INNER JOIN                                                                                                                      ");
+            sb.AppendLine("TELMEREX.BP_ORDER_ITEM boi                                                                                                         ");
+            sb.AppendLine("ON BOI.ORD_NO = CPP.ORD_NO                                                                                                      ");
+            sb.AppendLine("AND BOI.ORD_ITEM = CPP.ORD_ITEM                                                                                                 ");
+            sb.AppendLine("AND BOI.ORD_WID <> 0                                                                                                            ");
+            sb.AppendLine("AND BOI.ORD_LEN <> 0                                                                                                            ");
+            sb.AppendLine("AND BOI.ORD_THK <> 0                                                                                                            ");
+            sb.AppendLine("LEFT JOIN TELMEREX.QP_QLTY_TECH QQT                                                                                                ");
+            sb.AppendLine("ON BOI.ORD_NO = QQT.ORD_NO                                                                                                      ");
+            sb.AppendLine("AND BOI.ORD_ITEM = QQT.ORD_ITEM                                                                                                 ");
+            sb.AppendLine("LEFT JOIN TELMEREX.QP_QLTY_DELV QQD");//取货中，拼内容部分出来公差
+            sb.AppendLine("ON BOI.ORD_NO = QQD.ORD_NO");
+            sb.AppendLine("AND BOI.ORD_ITEM = QQD.ORD_ITEM");
+            sb.AppendLine("LEFT JOIN TELMEREX.EP_REQ_SLAB EP_SLAB_B  "); //可下线板坯数
+            sb.AppendLine("ON EP_SLAB_B.ORD_NO = QQD.ORD_NO "); //可下线板坯数
+            sb.AppendLine("AND EP_SLAB_B.ORD_ITEM = QQD.ORD_ITEM "); //可下线板坯数
+            sb.AppendLine("AND EP_SLAB_B.REC_STS = '1'");
+            sb.AppendLine(" LEFT JOIN (SELECT * from (SELECT replace(A.COLOR_STROKE,' ','') REMARK,ORD_NO,ORD_ITEM  FROM TELMEREX.BP_ORDER_ITEM A UNION all SELECT  REMARK,ORD_NO,ORD_ITEM FROM  TELMEREX.ORD_REMARK where ROWNUM=1))  ORD_REMARK    "); //备注栏
+            sb.AppendLine("ON ORD_REMARK.ORD_NO = boi.ORD_NO ");//备注栏
+            sb.AppendLine("AND ORD_REMARK.ORD_ITEM= boi.ORD_ITEM");//备注栏
+            sb.AppendLine("LEFT JOIN TELMEREX.QP_QLTY_MATR MATR  "); //特性参数
+            sb.AppendLine("ON MATR.ORD_NO = boi.ORD_NO ");
+            sb.AppendLine("AND MATR.ORD_ITEM= boi.ORD_ITEM");
+            sb.AppendLine("LEFT JOIN TELMEREX.EP_REQ_SLAB_D EP_SLAB_D");//替代的重量
+            sb.AppendLine("ON EP_SLAB_D.ORD_NO = QQD.ORD_NO ");
+            sb.AppendLine("AND EP_SLAB_D.REQ_SEQ_NO= EP_SLAB_D.REQ_SEQ_NO");
+            sb.AppendLine("AND EP_SLAB_D.ORD_ITEM = QQD.ORD_ITEM ");
+            sb.AppendLine("AND EP_SLAB_D.BLOCK_SEQ >= '01'");
+            sb.AppendLine("AND EP_SLAB_D.SEQ >= '01'");
+            sb.AppendLine("AND EP_SLAB_B.REC_STS = '1'");
+            sb.AppendLine("WHERE 1=1 ");
+            sb.AppendLine(" AND (SELECT COUNT(A.REQ_SEQ_NO)                             ");
+            sb.AppendLine(" FROM TELMEREX.EP_REQ_SLAB_D A, TELMEREX.EP_REQ_SLAB B            ");
+            sb.AppendLine(" WHERE  1 = 1                                                    ");
+            sb.AppendLine(" AND A.ORD_NO = BOI.ORD_NO AND A.ORD_ITEM = BOI.ORD_ITEM    ");
+            sb.AppendLine(" AND A.BLOCK_SEQ >= '01'                                    ");
+            sb.AppendLine(" AND A.SEQ >= '01'                                          ");
+            sb.AppendLine(" And B.REQ_SEQ_NO = A.REQ_SEQ_NO                            ");
+            sb.AppendLine(" AND A.ORD_FL = '1'                                         ");
+            sb.AppendLine(" AND B.REC_STS = '1') + (NVL(CPP.ORD_REM_WGT, 0) - CPP.ORD_WGT * (CPP.DEL_TOL_MAX + ABS(CPP.DEL_TOL_MIN)) / 100) / TRUNC(((BOI.ORD_WID / 1000) * (BOI.ORD_LEN / 1000) * (BOI.ORD_THK / 1000)) * 7.85, 3) >= 0.95 "); //解析可下线板坯数+替代板坯数-是否大于95%
+            sb.AppendLine("AND boi.PROD_CD = 'PP'                                                                                                          ");
+            sb.AppendLine("AND boi.REC_STS = '2'                                                                                                           ");
+            sb.AppendLine("and boi.ORD_STS IN('E', 'D')                                                                                                    ");
+            sb.AppendLine("AND boi.ord_knd IN('A')                                                                         ");
+            sb.AppendLine(strWHereOrd);//21-12/2021-12&2022-01 
+            sb.AppendLine(strSpecialOrd);//不考虑的特殊单信息    
+            sb.AppendLine(str); //查询指定订单 2021008973
+            sb.AppendLine(") where   ORD_NO ='OMB22110001'  --AND ORD_ITEM ='147'                     ");
+            try
+            {
+                using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db_sur"))
+                {
+                    list = db.Query<BP_ORDER_ITEM>(sb.ToString());
+                }
+            }
+            catch (Exception e)
+            {
+                logger.Error("GetOrder 报错", e);
+            }
+
+            return list;
+        }
+
+        //查询下线信息 根据板坯计划号，下线记录
+        public IList<BP_ORDER_ITEM2> GetOrderNow(string orderNow)
+        {
+            StringBuilder sb = new StringBuilder();
+            IList<BP_ORDER_ITEM2> list = null;
+            sb.AppendLine("  SELECT * from TELMEREX.BP_ORDER_ITEM WHERE 1=1 ");
+            sb.AppendLine(orderNow);
+            logger.InfoFormat("获取订单当前状态SQL：{0}", sb);
+
+            try
+            {
+                using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db_sur"))
+                {
+                    list = db.Query<dorrodor.IPD.Entity.IpdPs.BP_ORDER_ITEM2>(sb.ToString());
+                }
+            }
+            catch (Exception e)
+            {
+                logger.Error("GetOrderNow 报错", e);
+            }
+
+            return list;
+        }
+    }
+}
