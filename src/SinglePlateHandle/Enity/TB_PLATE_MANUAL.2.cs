@@ -8,7 +8,7 @@ namespace SinglePlateHandle.Enity
     /// </summary>
     [Serializable]
     [TableAttribute("TB_PLATE_MANUAL")]
-    public class TB_PLATE_MANUAL
+    public partial class TB_PLATE_MANUAL
     {
         #region Model
         /// <summary>

@@ -7,36 +7,8 @@ namespace SinglePlateHandle.Enity
     /// 表ID：
     /// 备注：
     /// </summary>
-    public class TB_PLATE_MANUAL
+    public partial class TB_PLATE_MANUAL
     {
-        #region 列：RETURN_RESULTS
-
-        /// <summary>
-        /// Holds the manual material-type result text. The column remark lists its forms, such as
-        /// the sampling result with items, or the base order judged unsuitable and left unused.
-        /// </summary>
-        private string m_RETURN_RESULTS;
-
-        /// <summary>
-        /// 列：RETURN_RESULTS
-        /// 字段名：RETURN_RESULTS
-        /// 主键：False
-        /// 允许空：True
-        /// 类型：VARCHAR2
-        /// 取值范围：
-        /// 备注：料型处理结果 母材不合理（未用母材）、成材不合理
-        ///   取样料  均合理：items、母材均合理
-        ///   取样料   母材不合理（未用母材）：items
-        ///   均合理：items
-        /// </summary>
-        public string RETURN_RESULTS
-        {
-            // No trimming or validation happens on set. The text is stored exactly as given and
-            // can be null, which the column allows.
-            set { m_RETURN_RESULTS = value; }
-            get { return m_RETURN_RESULTS; }
-        }
-        #endregion
 
         #region 列：EVT_STDID
 
@@ -79,71 +51,8 @@ namespace SinglePlateHandle.Enity
         }
         #endregion
 
-        #region 列：PLATE_NO
 
-        private string m_PLATE_NO;
 
-        /// <summary>
-        /// 列：PLATE_NO
-        /// 字段名：PLATE_NO
-        /// 主键：False
-        /// 允许空：False
-        /// 类型：VARCHAR2(50)
-        /// 取值范围：
-        /// 备注：钢板编号
-        /// </summary>
-        public string PLATE_NO
-        {
-            // The column is declared NOT NULL, but the property still accepts null. Callers must
-            // fill it before the row is written.
-            set { m_PLATE_NO = value; }
-            get { return m_PLATE_NO; }
-        }
-        #endregion
-
-        #region 列：ORD_NO
-
-        private string m_ORD_NO;
-
-        /// <summary>
-        /// 列：ORD_NO
-        /// 字段名：ORD_NO
-        /// 主键：False
-        /// 允许空：False
-        /// 类型：VARCHAR2(50)
-        /// 取值范围：
-        /// 备注：订单号
-        /// </summary>
-        public string ORD_NO
-        {
-            // The order number, order item and plate number are all NOT NULL columns. Together
-            // they tie a manual record to one plate and one order line.
-            set { m_ORD_NO = value; }
-            get { return m_ORD_NO; }
-        }
-        #endregion
-
-        #region 列：ORD_ITEM
-
-        private string m_ORD_ITEM;
-
-        /// <summary>
-        /// 列：ORD_ITEM
-        /// 字段名：ORD_ITEM
-        /// 主键：False
-        /// 允许空：False
-        /// 类型：VARCHAR2(50)
-        /// 取值范围：
-        /// 备注：订单明细
-        /// </summary>
-        public string ORD_ITEM
-        {
-            // The order item is kept as VARCHAR2(50) text, not a number. Comparisons against it
-            // are therefore string comparisons.
-            set { m_ORD_ITEM = value; }
-            get { return m_ORD_ITEM; }
-        }
-        #endregion
 
         #region 列：OPER_TYPE
 

@@ -5,7 +5,6 @@ using System.Text;
 using log4net;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using System.Data.OracleClient;
 
 namespace dorrodor.IPD.Common
 {

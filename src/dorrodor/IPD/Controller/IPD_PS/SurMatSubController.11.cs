@@ -1,14 +1,8 @@
-using Oracle.ManagedDataAccess.Client;
-using SOA.Persistent;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using dorrodor.IPD.Entity;
 using dorrodor.IPD.Entity.IpdPs;
-using SOA.Core;
-using SOA.Core.Log;
-using SOA.Core.SOAException;
-using SOA.Interfaces;
 using System.Data;
 using SinglePlateHandle.Enity;
 using Newtonsoft.Json;

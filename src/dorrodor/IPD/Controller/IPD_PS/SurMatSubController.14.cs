@@ -1,17 +1,10 @@
 namespace dorrodor.IPD.Controller.IPD_PS
 {
     using Common;
-    using Helpers;
     using dorrodor.IPD.Entity.IpdPs;
-    using dorrodor.IPD.Service.IpdPs;
     using log4net;
     using Newtonsoft.Json.Linq;
     using SinglePlateHandle.Enity;
-    using SinglePlateHandle.Helper;
-    using SOA.Core.Constant;
-    using SOA.Core.Data;
-    using SOA.Core.Exception;
-    using SOA.Interfaces;
     using System;
     using System.Collections;
     using System.Collections.Concurrent;

@@ -7,13 +7,10 @@ using SinglePlateHandle.Enity;
 
 using log4net;
 
-using SOA.DataAccess;
 
-using dorrodor.IPD.Dao.IpdPs;
 
 using dorrodor.IPD.Entity.IpdPs;
 
-using SOA.Interfaces;
 
 namespace dorrodor.IPD.Controller.IPD_PS
 {

@@ -1,12 +1,8 @@
 using System;
 using System.Linq;
-using SOA.Persistent.DataAccess;
-using SOA.Persistent.Util;
 using dorrodor.IPD.Entity.IpdPs;
 using dorrodor.IPD.Entity.IPD_PS;
-using Persistent.Context;
 using log4net;
-using SOA.Persistent.Context;
 using System.Data;
 using System.Collections.Concurrent;
 using SinglePlateHandle.Common;

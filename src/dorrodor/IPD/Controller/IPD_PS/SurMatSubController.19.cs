@@ -1,18 +1,10 @@
-using dorrodor.IPD.Core;
-using dorrodor.IPD.Entity.IPD_RQ;
 using dorrodor.IPD.Entity.IpdPs;
-using dorrodor.IPD.Core.Common;
-using dorrodor.IPD.Interface.IpdRq;
-using dorrodor.IPD.Persistent.IpdRq;
-using dorrodor.IPD.Service.IpdPs;
-using dorrodor.IPD.Service.IpdRq;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 using SinglePlateHandle.Enity;
 using System.Data;
-using dorrodor.IPD.Persistent.IpdPs;
 using System.Text.RegularExpressions;
 using dorrodor.IPD.Entity.IPD_PS;
 

@@ -1,6 +1,5 @@
 using dorrodor.IPD.Entity;
 using dorrodor.IPD.Entity.IpdPs;
-using Oracle.ManagedDataAccess.Client;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,5 +1,4 @@
 using dorrodor.IPD.Entity.IpdPs;
-using dorrodor.ITS.IPD_SOA;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Concurrent;
@@ -7,19 +6,14 @@ using System.Collections.Generic;
 using IPDPS = dorrodor.IPD.Entity.IPD_PS;
 using IpdPs = dorrodor.IPD.Entity.IpdPs;
 using dorrodor.IPD.Entity;
-using dorrodor.IPD.Service.IpdPs;
 using SinglePlateHandle.Enity;
 using System.Data;
 using System.Linq;
 using dorrodor.IPD.Service.IPD_PS;
-using dorrodor.IPD.Entity.IpdPs.Temp;
 using System.Reflection;
-using dorrodor.ITS.SMP;
 using dorrodor.IPD.Entity.IPD_PS;
-using Oracle.ManagedDataAccess.Client;
 using log4net;
 using log4net.Repository.Hierarchy;
-using dorrodor.IPD.Service.IPD_PP;
 
 using dorrodor.IPD.Entity.IPD_MR;
 using dorrodor.IPD.Entity.IPD_MR.HotRoll;

@@ -1,4 +1,3 @@
-using dorrodor.IPD.Common.SOA;
 using System;
 using System.Collections.Generic;
 using System.Data;

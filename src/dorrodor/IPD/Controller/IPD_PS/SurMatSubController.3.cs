@@ -6,7 +6,6 @@ using dorrodor.IPD.Service;
 using dorrodor.IPD.Service.IPD_PS;
 using log4net;
 using SinglePlateHandle.Enity;
-using SOA.Interfaces;
 using SOA.Objects;
 using SOA.Persistent;
 using System;

@@ -6,12 +6,8 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using dorrodor.IPD.BLL.DAO;
-using dorrodor.IPD.Controller.FormManager;
 using dorrodor.IPD.Entity.IPD_PS;
 using dorrodor.IPD.Entity.IpdPs;
-using MetadataCommonQuery.Controller.MetadataQuery;
-using static dorrodor.IPD.Controller.IPD_PS.SingPlateHandleController;
 using Timer = System.Threading.Timer;
 
 namespace dorrodor.IPD.Controller.IPD_PS

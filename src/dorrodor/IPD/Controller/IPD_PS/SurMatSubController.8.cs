@@ -1,8 +1,6 @@
 using dorrodor.IPD.Entity;
 using dorrodor.IPD.Entity.IpdPs;
 using dorrodor.IPD.Entity.IPD_PS;
-using dorrodor.Solution.FSRP;
-using dorrodor_Interface.IPD_Interface.IPD_Out;
 using log4net;
 using Newtonsoft.Json;
 using System.Collections.Concurrent;
@@ -13,7 +11,6 @@ using static System.Linq.Enumerable;
 
 using SinglePlateHandle;
 using SinglePlateHandle.Enity;
-using dorrodor.Solution.IPD.Controller.DP;
 
 namespace dorrodor.IPD.Controller.IPD_PS
 {

@@ -1,6 +1,4 @@
 using dorrodor.IPD.Common;
-using dorrodor.IPD.Controller.BP;
-using dorrodor.IPD.Entity.BP;
 using dorrodor.IPD.Entity.IpdPs;
 using dorrodor.IPD.Service;
 using SinglePlateHandle.Enity;

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using SOA.Persistent;
 namespace dorrodor.IPD.Entity.IPD_PS
 {
     /// <summary>

@@ -1,6 +1,3 @@
-using SOA.Interfaces;
-using SOA.Core;
-using SOA.Persistent;
 
 namespace dorrodor.IPD.Entity.IPD_PS
 {

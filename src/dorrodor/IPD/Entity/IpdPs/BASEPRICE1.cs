@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
 using SOA.Persistent;
-using SOA.Persistent.Key;
-using SOA.Persistent.Property;
 using System;
 using System.ComponentModel;
 

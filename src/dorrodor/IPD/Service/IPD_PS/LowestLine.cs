@@ -1,4 +1,3 @@
-using dorrodor.IPD.Common.SOA;
 using dorrodor.IPD.Controller.IPD_PS;
 using dorrodor.IPD.Entity.IpdPs;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
-using dorrodor.IPD.Entity.Bp;
 using dorrodor.IPD.Entity.IpdPs;
-using dorrodor.IPD.Entity.QP;
 using log4net;
 using SOA.Objects;
 using SOA.Persistent;

@@ -1,14 +1,9 @@
 using dorrodor.IPD.Entity.IpdPs;
 using log4net;
 using Newtonsoft.Json.Linq;
-using SOA.Entity.IpdPs;
-using SOA.Interfaces.IpdPs;
-using SOA.Objects;
-using SOA.Persistent;
 using System.Collections.Generic;
 using System;
 using System.Data;
-using System.Data.OracleClient;
 using System.Linq;
 using System.Text;
 using System.Collections;

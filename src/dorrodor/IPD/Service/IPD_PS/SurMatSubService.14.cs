@@ -10,9 +10,8 @@ using System.Text;
 
 namespace dorrodor.IPD.Service.IPD_PS
 {
-    public class SurMatSubService
+    public partial class SurMatSubService
     {
-        private static readonly ILog logger = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         /// <summary>
         /// 获取本地质量的化学成分
         /// </summary>

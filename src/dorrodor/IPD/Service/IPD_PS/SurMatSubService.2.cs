@@ -4,8 +4,6 @@ using dorrodor.IPD.Entity.IpdPs;
 using dorrodor.IPD.Service.IPD_PS;
 using log4net;
 using Newtonsoft.Json;
-using Oracle.ManagedDataAccess.Client;
-using SOA.Core;
 using SOA.Objects;
 using SOA.Persistent;
 using System;

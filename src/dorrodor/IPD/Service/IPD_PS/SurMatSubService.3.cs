@@ -4,8 +4,6 @@ using System.Linq;
 using System.Text;
 using SOA.Objects;
 using SOA.Persistent;
-using dorrodor.IPD.Service.Common.IPD_PS;
-using SOA.Utility;
 using log4net;
 using dorrodor.IPD.Entity.IpdPs;
 

@@ -12,12 +12,11 @@ using log4net;
 
 namespace dorrodor.IPD.Service.IPD_PS
 {
-    public class SurMatSubService
+    public partial class SurMatSubService
     {
         /// <summary>
         /// 打印日志
         /// </summary>
-        private static readonly ILog logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType.Name);
 
         #region 查询待生产订单
               /// <summary>

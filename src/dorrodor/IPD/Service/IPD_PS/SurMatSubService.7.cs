@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Oracle.ManagedDataAccess.Client;
 using SinglePlateHandle.Enity;
 using SOA.Objects;
 using SOA.Persistent;

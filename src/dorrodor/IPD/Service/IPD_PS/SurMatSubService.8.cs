@@ -18,7 +18,6 @@ namespace dorrodor.IPD.Service.IPD_PS
         /// <summary>
         /// Logger is keyed to this class, so all the query methods below log under one name.
         /// </summary>
-        private static readonly log4net.ILog logger = log4net.LogManager.GetLogger(MethodInfo.GetCurrentMethod().DeclaringType);
 
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace dorrodor.IPD.Service.IPD_PS
     /// 板坯替代查询用
     /// 调用板坯查询相关的Service
     /// </summary>
-    public class SurMatSubService
+    public partial class SurMatSubService
     {
         private static readonly ILog logger = LogManager.GetLogger(typeof(SurMatSubService));
 

@@ -9,11 +9,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using dorrodor.IPD.Entity.IPD_PS;
-using System.Data.OracleClient;
-using Oracle.ManagedDataAccess.Client;
 using Newtonsoft.Json;
-using SOA.Core;
-using SOA.Core.Tools;
 using dorrodor.IPD.Service.IPD_PS;
 
 namespace dorrodor.IPD.Service.IPD_PS

@@ -4,24 +4,16 @@ using System.Linq;
 using System.Text;
 using SOA.Persistent;
 using SOA.Objects;
-using SOA.Util;
 using System.Data;
-using dorrodor.IPD.Util;
 using System.Web;
-using Oracle.ManagedDataAccess.Client;
 using log4net;
-using SOA.Core;
 using dorrodor.IPD.Entity.IpdPs;
 using dorrodor.IPD.Entity.IPD_PS;
 using System.Collections;
 using Newtonsoft.Json.Linq;
-using dorrodor.IPD.Entity.IC_SURFACE;
 
 
-using System.Data.OracleClient;
-using ConnUtils = dorrodor.IPD.Util.DBConnectionUtils;
 using System.Transactions;
-using dorrodor.IPD.Util.Exception;
 
 namespace dorrodor.IPD.Service.IPD_PS
 {

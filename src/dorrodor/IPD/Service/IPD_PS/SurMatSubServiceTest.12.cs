@@ -1,10 +1,6 @@
 using dorrodor.IPD.Entity.IpdPs;
-using dorrodor.IPD.IService.IIpdPs;
-using dorrodor.IPDEntity.IpdSur;
 using log4net;
 using Newtonsoft.Json;
-using Oracle.ManagedDataAccess.Client;
-using SOA.Objects;
 using SOA.Persistent;
 using System;
 using System.Collections.Generic;
@@ -53,7 +49,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             strSql.AppendLine("		AND GP.APLY_STDSPEC  NOT LIKE '%NG-XY%'                                                                                  ");
             strSql.AppendLine("		AND GP.Len <50000                                                                                              ");
             strSql.AppendLine(strWHerePlate);
-            strSql.AppendLine(" OR  GP.PLATE_NO = " + ToSqlLiteral(glstrPlateNo));
+            strSql.AppendLine(" OR  GP.PLATE_NO = " + ToSqlLiteral((object)glstrPlateNo));
             strSql.AppendLine(")               ");
 
             try
@@ -99,7 +95,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             strSql.AppendLine("		AND GP.APLY_STDSPEC  NOT LIKE '%NG-XY%'                                                                                  ");
             strSql.AppendLine("		AND GP.Len <50000                                                                                              ");
             strSql.AppendLine(strWHerePlate);
-            strSql.AppendLine(" OR  GP.PLATE_NO = " + ToSqlLiteral(glstrPlateNo));
+            strSql.AppendLine(" OR  GP.PLATE_NO = " + ToSqlLiteral((object)glstrPlateNo));
             strSql.AppendLine(")               ");
 
             try
@@ -144,7 +140,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             strSql.AppendLine("		AND GP.APLY_STDSPEC  NOT LIKE '%NG-XY%'                                                                                  ");
             strSql.AppendLine("		AND GP.Len <50000                                                                                              ");
             strSql.AppendLine(strWHerePlate);
-            strSql.AppendLine(" OR  GP.PLATE_NO = " + ToSqlLiteral(glstrPlateNo));
+            strSql.AppendLine(" OR  GP.PLATE_NO = " + ToSqlLiteral((object)glstrPlateNo));
             strSql.AppendLine(")               ");
 
             try
@@ -189,7 +185,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             strSql.AppendLine("		AND GP.APLY_STDSPEC  NOT LIKE '%NG-XY%'                                                                                  ");
             strSql.AppendLine("		AND GP.Len <50000                                                                                              ");
             strSql.AppendLine(strWHerePlate);
-            strSql.AppendLine(" OR  GP.PLATE_NO = " + ToSqlLiteral(glstrPlateNo));
+            strSql.AppendLine(" OR  GP.PLATE_NO = " + ToSqlLiteral((object)glstrPlateNo));
             strSql.AppendLine(")               ");
 
             try
@@ -234,7 +230,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             strSql.AppendLine("		AND GP.APLY_STDSPEC  NOT LIKE '%NG-XY%'                                                                                  ");
             strSql.AppendLine("		AND GP.Len <50000                                                                                              ");
             strSql.AppendLine(strWHerePlate);
-            strSql.AppendLine(" OR  GP.PLATE_NO = " + ToSqlLiteral(glstrPlateNo));
+            strSql.AppendLine(" OR  GP.PLATE_NO = " + ToSqlLiteral((object)glstrPlateNo));
             strSql.AppendLine(")               ");
 
             try
@@ -279,7 +275,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             strSql.AppendLine("		AND GP.APLY_STDSPEC  NOT LIKE '%NG-XY%'                                                                                  ");
             strSql.AppendLine("		AND GP.Len <50000                                                                                              ");
             strSql.AppendLine(strWHerePlate);
-            strSql.AppendLine(" OR  GP.PLATE_NO = " + ToSqlLiteral(glstrPlateNo));
+            strSql.AppendLine(" OR  GP.PLATE_NO = " + ToSqlLiteral((object)glstrPlateNo));
             strSql.AppendLine(")               ");
 
             try

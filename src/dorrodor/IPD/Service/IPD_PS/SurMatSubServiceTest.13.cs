@@ -3,21 +3,18 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using dorrodor.IPD.Entity;
-using dorrodor.IPD.Entity.IpdOplm;
 using dorrodor.IPD.Entity.IpdPs;
-using dorrodor.IPD.Service.Public;
+using IpdPs = dorrodor.IPD.Entity.IpdPs;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Reflection;
 using SOA.Persistent;
 using SOA.Objects;
-using SOA.Defines.Log;
 using System.Data;
-using SOA.DataAccess;
 
 namespace dorrodor.IPD.Service.IPD_PS
 {
-	public class SurMatSubServiceTest
+	public partial class SurMatSubServiceTest
 	{
         private static readonly log4net.ILog logger = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static string glstrPlateNo = "25204215070101";

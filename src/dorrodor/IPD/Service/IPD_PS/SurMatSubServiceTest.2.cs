@@ -11,9 +11,8 @@ namespace dorrodor.IPD.Service.IPD_PS
     /// 实物生成子服务
     /// 提供给外部服务进行调用
     /// </summary>
-    public class SurMatSubServiceTest
+    public partial class SurMatSubServiceTest
     {
-        private static readonly log4net.ILog logger = log4net.LogManager.GetLogger(System.Reflection.MethodInfo.GetCurrentMethod().DeclaringType);
 
         #region  取得查询案内信息
         /// <summary>

@@ -10,9 +10,8 @@ using System.Text;
 
 namespace dorrodor.IPD.Service.IPD_PS
 {
-    public class SurMatSubServiceTest
+    public partial class SurMatSubServiceTest
     {
-        private static readonly ILog logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         public IList<GP_PLATE> GetAllMat1(string strWHerePlate, string str,string strNotinPlate)
         {
             StringBuilder strSQL = new StringBuilder();

@@ -4,7 +4,6 @@ using System.Text;
 
 using System.Linq;
 using SOA.Objects;
-using SOA.Orm;
 using SOA.Persistent;
 using log4net;
 using System.Data;
@@ -14,14 +13,10 @@ using dorrodor.IPD.Entity.IPD_MR.HotRoll;
 
 namespace dorrodor.IPD.Service.IPD_PS
 {
-    public class SurMatSubServiceTest 
+    public partial class SurMatSubServiceTest 
     {
 
         /// <summary>log4net定义</summary>
-        private static readonly ILog logger = LogManager.GetLogger("dorrodor.IPD.Service.IPD_PS.SurMatSubServiceTest");
-        private static string glstrPlateNo;    //开始加工按钮事件所选的板坯号
-        private static string glstrOrdNo;      //开始加工按钮事件所选的订单号
-        private static string glstrOrdItem;    //开始加工按钮事件所选的订单序号
 
         private static string ToSqlLiteral(string value)
         {

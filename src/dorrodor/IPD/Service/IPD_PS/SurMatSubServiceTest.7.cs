@@ -598,9 +598,5 @@ namespace dorrodor.IPD.Service.IPD_PS
             return Convert.ToInt64(ts.TotalMilliseconds).ToString();
         }
 
-        private static string ToSqlLiteral(object value)
-        {
-            return Convert.ToString(value).Replace("'", "''");
-        }
     }
 }

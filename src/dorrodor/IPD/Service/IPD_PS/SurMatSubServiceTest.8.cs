@@ -1,17 +1,10 @@
 using dorrodor.IPD.Entity.IpdPs;
-using dorrodor.IPD.Service.ipd_mes;
-using dorrodor.Replenish;
-using dorrodor.Replenish.Entity;
-using dorrodor.Replenish.Service;
 using log4net;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SOA.Extensions.Queue;
 using SOA.Persistent;
-using SOA.Utilities;
 using System;
 using System.Collections.Generic;
-using System.Data.OracleClient;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
@@ -19,9 +12,7 @@ using System.Transactions;
 using System.Windows;
 using SOA.Objects;
 using dorrodor.IPD.Entity.IPD_PS;
-using Oracle.ManagedDataAccess.Client;
 using System.Data;
-using SinglePlateHandle.Programme;
 using SinglePlateHandle.Enity;
 using System.Collections;
 

@@ -1,4 +1,3 @@
-using dorrodor.IPD.Entity.CoilMatSub;
 using dorrodor.IPD.Entity.IPD_MR.HotRoll;
 using dorrodor.IPD.Entity.IpdPs;
 using dorrodor.IPD.Entity.IPD_PS;

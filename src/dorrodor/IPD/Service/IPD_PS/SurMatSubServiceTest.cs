@@ -1,13 +1,10 @@
 using dorrodor.IPD.Entity.IPD_PS;
 using dorrodor.IPD.Entity.IpdPs;
-using dorrodor.IPD.Error;
-using dorrodor.IPD.Util;
 using log4net;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 using SinglePlateHandle.Enity;
-using SOA.Objects;
 using SOA.Persistent;
 using System;
 using System.Collections.Generic;
