@@ -56,5 +56,30 @@ namespace IPD_PS.Tests
             Assert.Equal(new[] { "002" }, solution.placeSquareList.Select(p => p.ORD_ITEM));
             AssertValidLayout(solution, 2000, 1000);
         }
+        [Fact]
+        public void Solution_KeepsPlacedPiecesWhenLaterPieceTriesTheirCorner()
+        {
+            var pieces = Enumerable.Range(1, 5).Select(i => Piece("00" + i, 1000, 500)).ToList();
+
+            Solution solution = new UseAlgorithm().solution(pieces, Plate(2000, 1000));
+
+            Assert.Equal(4, solution.placeSquareList.Count);
+            Assert.Equal(1.0, solution.rate, 6);
+            AssertValidLayout(solution, 2000, 1000);
+        }
+
+        [Fact]
+        public void TabuList_RemembersWholeSequence()
+        {
+            var a = Piece("001", 1000, 500);
+            var b = Piece("002", 800, 500);
+            var c = Piece("003", 600, 500);
+            var search = new Search(new Instance { squareList = new List<BP_ORDER_ITEM> { a, b, c }, l = 2000, w = 1000 });
+
+            search.enterTabooList(new List<BP_ORDER_ITEM> { a, b, c });
+
+            Assert.True(search.judge(new List<BP_ORDER_ITEM> { a, b, c }));
+            Assert.False(search.judge(new List<BP_ORDER_ITEM> { a, c, b }));
+        }
     }
 }

@@ -390,12 +390,9 @@ namespace SinglePlateHandle.Common
 
             foreach (PlaceSquare placeSquare in placeSquareList)
             {
-                // A placed piece with the same corner counts as overlapping and is removed from
-                // the list that was passed in; the return right after keeps the foreach from
-                // failing on the changed list.
+                // A placed piece with the same corner counts as overlapping.
                 if (placeSquare.x == tempPlaceSquare.x && placeSquare.y == tempPlaceSquare.y)
                 {
-                    placeSquareList.Remove(placeSquare);
                     return true;
                 }
                 if (isOverlap2(placeSquare, tempPlaceSquare))

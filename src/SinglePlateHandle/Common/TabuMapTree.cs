@@ -45,11 +45,11 @@ namespace SinglePlateHandle.Common
             }
             else
             {
-                // A new child is created empty of children, so only the first piece not yet in the
-                // tree is stored on each call.
+                // A new child is created and handed the rest of the sequence.
                 TabuMapTree tabuMapTreeNode = new TabuMapTree();
                 tabuMapTreeNode.nodeSquare = squareNode;
                 sonTreeMap.Add(id, tabuMapTreeNode);
+                tabuMapTreeNode.add(squareList, index + 1);
             }
         }
 

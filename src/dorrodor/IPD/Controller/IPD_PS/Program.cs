@@ -104,14 +104,14 @@ namespace dorrodor.IPD.Controller.IPD_PS
             {
                 temp.PLATE_NO = args[0];
             }
-            // Exit code 0 is kept unless the call reports code "1" (exit 1) or throws (exit 2),
-            // and the thrown exception is not logged.
+            // Exit code 0 is kept unless the call reports a code other than "1" (exit 1) or
+            // throws (exit 2), and the thrown exception is not logged.
             Environment.ExitCode = 0;
             try
             {
-                // The timer is passed in here but is never started or given an Elapsed handler in
-                // this class.
-                if (SurMatSubController.AddSurplusMaterial(temp, Tm).code == "1")
+                // The run restarts the timer when it ends, and each tick runs it again.
+                Tm.Elapsed += new ElapsedEventHandler(TimeOut);
+                if (SurMatSubController.AddSurplusMaterial(temp, Tm).code != "1")
                 {
                     Environment.ExitCode = 1;
                 }

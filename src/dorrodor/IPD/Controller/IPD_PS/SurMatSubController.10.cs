@@ -255,7 +255,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     A_STRESS_VAL1_FOR_A_STRESS_VAL2 = gQPTSRLT[0].A_STRESS_VAL5;
                 }
 
-                decimal A_STRESS_RT_VAL = A_STRESS_VAL1_AND_A_STRESS_VAL2 / A_STRESS_VAL1_FOR_A_STRESS_VAL2;
+                decimal A_STRESS_RT_VAL = (decimal)A_STRESS_VAL1_AND_A_STRESS_VAL2 / A_STRESS_VAL1_FOR_A_STRESS_VAL2;
                 if (ConverDataToDecimal(qlity[0].A_STRESS_RT_MIN1) < A_STRESS_RT_VAL)
                 {
                     return false;
@@ -393,7 +393,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 gTB_PLATE_MANUAL.PLATE_NO = prP_PLATE.PLATE_NO;
                 gTB_PLATE_MANUAL.ORD_NO = prorder.ORD_NO;
                 gTB_PLATE_MANUAL.ORD_ITEM = prorder.ORD_ITEM;
-                gTB_PLATE_MANUAL.RETURN_RESULTS = "/物理性能HC";
+                gTB_PLATE_MANUAL.RETURN_RESULTS = "/物理性能HB";
                 gTPM.Add(gTB_PLATE_MANUAL);
                 return true;
             }

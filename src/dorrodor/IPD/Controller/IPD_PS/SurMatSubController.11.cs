@@ -198,8 +198,8 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     #region  CH性能判定
                     {
                         // When no CH requirement row exists, or it has no impact direction,
-                        // writenumber stays 0 and the block at 283 tags the plate and returns
-                        // false.
+                        // writenumber stays 0 and the block below tags the plate, queues it and
+                        // returns true.
                         if (lstQP_QLTY_MATR_CH.Count > 0)
                         {
                             if (ConverDataToString(lstQP_QLTY_MATR_CH[0].IMPACT_DIR) != string.Empty)
@@ -314,8 +314,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
 
                             }
                         }
-                        // This path queues a manual record like the others but returns false, so
-                        // callers see a different result than for the HC failures above.
+                        // Like the HC failures above, this path queues a manual record and returns true.
                         if (writenumber == 0)
                         {
                             prP_PLATE.SUB_FULL = "P";
@@ -326,10 +325,10 @@ namespace dorrodor.IPD.Controller.IPD_PS
                             tpm.ORD_ITEM = prorder.ORD_ITEM;
                             tpm.RETURN_RESULTS = "/物理性能HC";
                             gTPM.Add(tpm);
-                            return false;
+                            return true;
                         }
                         #endregion
-                        // True is returned only when a CH row passed, after the HC section has
+                        // Reached only when a CH row passed, after the HC section has
                         // also passed.
                         return true;
                     }

@@ -217,6 +217,20 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     {
                         if (ConverDataToString(lstQP_QLTY_MATR_HC_IMPR_DIR[0].IMPACT_DIR) != string.Empty)
                         {
+                            // A missing second-direction result goes to manual review, as for the first.
+                            if (lstQP_TEST_RSLT_HC_IMPR_DIR.Count == 0)
+                            {
+                                prP_PLATE.SUB_FULL = "P";
+                                prP_PLATE.SUB_LACK_CON += "/物理性能HC";
+                                gTPM.Add(new TB_PLATE_MANUAL()
+                                {
+                                    PLATE_NO = prP_PLATE.PLATE_NO,
+                                    ORD_NO = prorder.ORD_NO,
+                                    ORD_ITEM = prorder.ORD_ITEM,
+                                    RETURN_RESULTS = "/物理性能HC"
+                                });
+                                return true;
+                            }
                             // A test run warmer than the spec temperature goes to manual review,
                             // as for the first direction.
                             if (ConverDataToDecimal(lstQP_TEST_RSLT_HC_IMPR_DIR[0].IMPACT_TMP) <= ConverDataToDecimal(lstQP_QLTY_MATR_HC_IMPR_DIR[0].IMPACT_TMP))

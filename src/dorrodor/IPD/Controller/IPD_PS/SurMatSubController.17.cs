@@ -109,7 +109,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             prSuper.GP_THK = ConverDataToDecimal(prP_PLATE.GP_THK).ToString();
             prSuper.GP_WID = ConverDataToDecimal(prP_PLATE.GP_WID).ToString();
             prSuper.GP_LEN = ConverDataToDecimal(prP_PLATE.GP_LEN).ToString();
-            prSuper.GP_WGT = ConverDataToDecimal(prP_PLATE.WGT).ToString();
+            prSuper.GP_WGT = ConverDataToDecimal(prP_PLATE.GP_WGT).ToString();
             prSuper.GP_APLY_STDSPEC = prP_PLATE.APLY_STDSPEC;
             prSuper.GP_ORD_FL = prP_PLATE.ORD_FL;
             prSuper.GP_SURF_GRD = prP_PLATE.SURF_GRD;
@@ -254,7 +254,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
 
                         decimal dcoldwgt = (ConverDataToDecimal(prSuper.BOI_ORD_LEN) + ConverDataToDecimal(drule)) / 1000 * ConverDataToDecimal(prSuper.BOI_ORD_WID) / 1000 *
                         ConverDataToDecimal(prSuper.BOI_ORD_THK) / 1000 * ConverDataToDecimal(7.85);
-                        decimal dwgt = (ConverDataToDecimal(prSuper.BOI_ORD_LEN) + ConverDataToDecimal(drule)) / 1000 * ConverDataToDecimal(prSuper.WID) / 1000 *
+                        decimal dwgt = (ConverDataToDecimal(prSuper.BOI_ORD_LEN) + ConverDataToDecimal(drule)) / 1000 * ConverDataToDecimal(prSuper.GP_WID) / 1000 *
                         ConverDataToDecimal(prSuper.BOI_ORD_THK) / 1000 * ConverDataToDecimal(7.85);
                         // This gross plate weight uses 7.783275 rather than 7.85. The scrap figure
                         // is therefore computed on a different density than the cut weight it

@@ -94,11 +94,9 @@ namespace dorrodor.IPD.Controller.IPD_PS
             // they must change together.
             SUPERSEDE.SUB_NUM = "2";
             SUPERSEDE.SUB_DIR = "H";
-            // The usable width is taken from SUB_SUR_LEN_1 and the usable length from
-            // SUB_SUR_WID_1, so the two are crossed on purpose or by mistake; keep the mapping as
-            // it stands when editing.
-            SUPERSEDE.SUB_US_WID = ConverDataToDecimal(prP_PLATE.SUB_SUR_LEN_1).ToString();
-            SUPERSEDE.SUB_US_LEN = ConverDataToDecimal(prP_PLATE.SUB_SUR_WID_1).ToString();
+            // The usable width and length are the plate's own SUB_US_WID and SUB_US_LEN.
+            SUPERSEDE.SUB_US_WID = ConverDataToDecimal(prP_PLATE.SUB_US_WID).ToString();
+            SUPERSEDE.SUB_US_LEN = ConverDataToDecimal(prP_PLATE.SUB_US_LEN).ToString();
             SUPERSEDE.SUB_CUT_X = ConverDataToDecimal(prP_PLATE.SUB_CUT_X).ToString();
             SUPERSEDE.SUB_CUT_Y = ConverDataToDecimal(prP_PLATE.SUB_CUT_Y).ToString();
             SUPERSEDE.SUB_LOS_WGT = "0";
@@ -204,7 +202,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             }
 
             // A manual match forces kind C when the rate is exactly 100 and EFF_RATE equals 1.
-            // EFF_RATE is not set in this method, so this depends on what TEMP_DATA sets it to.
+            model.EFF_RATE = SetEffRate(prP_PLATE, prorder);
             if (model.EFF_RATE == INTONE && model.SUB_RATE == INTORN && isMANUAL == true)
             {
                 model.SUB_KND = "C";

@@ -219,12 +219,11 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 LTempData.EFF_RATE = SetEffRate(prP_PLATE, prorder);
             }
             #endregion
-            // For SIZE_KND "01", SPLITTING is set to "2" when the plate length or the plate width
-            // exceeds the order length by at least EFF_LEN. This can overwrite a value set above.
+            // For SIZE_KND "01", SPLITTING is set to "2" when the plate length exceeds the order
+            // length by at least EFF_LEN. This can overwrite a value set above.
             if (prorder.SIZE_KND == "01")
             {
                 decimal Plate_len = ConverDataToDecimal(prP_PLATE.LEN);
-                decimal Plate_wid = ConverDataToDecimal(prP_PLATE.WID);
                 decimal ord_len = ConverDataToDecimal(prorder.ORD_LEN);
                 string EFF_LEN = string.Empty;      //判废阈值(长)
                 if (gltTBSubRules.Count > 0)
@@ -232,10 +231,6 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     EFF_LEN = gltTBSubRules[0].EFF_LEN;		//判废阈值(长)
                 }
                 if (Plate_len - ord_len >= ConverDataToDecimal(EFF_LEN))
-                {
-                    LTempData.SPLITTING = "2";
-                }
-                if (Plate_wid - ord_len >= ConverDataToDecimal(EFF_LEN))
                 {
                     LTempData.SPLITTING = "2";
                 }
@@ -672,7 +667,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                             {
                                 bd_scrap_weight = DecPICER_NI_9 * 钢板重量;//入尾钢价格
                                 QTY = DecPICER_NI_9 * SUB_PLATE_WGT;
-                                ney_BREAKAGE = ConverDataToDecimal(0.015) * 全废代料数 * DecPICER_NI_5;
+                                ney_BREAKAGE = ConverDataToDecimal(0.015) * 全废代料数 * DecPICER_NI_9;
                             }
 
                         }

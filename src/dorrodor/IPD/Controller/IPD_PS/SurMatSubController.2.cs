@@ -38,9 +38,8 @@ namespace dorrodor.IPD.Controller.IPD_PS
             //降级板号
             ltPlateNo.Add(gP_PLATE.PLATE_NO);
 
-            // so.rate is rounded to two places as given, e.g. 0.8567 becomes "0.86", while
-            // EFF_RATE scales it by 100 first and becomes "85.67".
-            superSede.SUB_RATE = Math.Round(Convert.ToDouble(so.rate), 2).ToString();
+            // so.rate is a fraction; both rates scale it by 100 first, e.g. 0.8567 becomes "85.67".
+            superSede.SUB_RATE = Math.Round(Convert.ToDouble(so.rate * 100), 2).ToString();
             superSede.EFF_RATE = Math.Round(Convert.ToDouble(so.rate * 100), 2).ToString();
             // This compares formatted text, not numbers, so TRIMMING is "1" only when the rounded
             // rate prints exactly as "100". Any other value, such as "99.99", gives "2".
@@ -161,6 +160,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             superSede.GP_STLGRD = gP_PLATE.STLGRD;
             superSede.PROD_GRD = gP_PLATE.PROD_GRD;
             superSede.CUR_INV = gP_PLATE.CUR_INV;
+            gSUPERSEDE.Add(superSede);
         }
 
         /// <summary>
@@ -253,6 +253,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     {
                         lock (LOCK)
                         {
+                            orderEntities.Add(boi);
                         }
                     }
 

@@ -674,7 +674,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                                 {
                                     GENUINE_PRICE1 = DecPICER_NI_9 * prPLATEALLWGT;
                                     SCRAP_PRICE1 = DecPICER_NI_9 * tmpCUTBREAKAGEWGT;
-                                    BREAKAGE_COSTS = ConverDataToDecimal(0.015) * tmpSTEELSCRAPWGT * DecPICER_NI_5;
+                                    BREAKAGE_COSTS = ConverDataToDecimal(0.015) * tmpSTEELSCRAPWGT * DecPICER_NI_9;
                                 }
                             }
                             else

@@ -348,8 +348,8 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 // PadRight never truncates, so a longer value moves every following field.
                 if (prsup.PROC_CD == "XAC")
                 {
-                    // PROC_CD "XAC" sends the ERP code with ORD_ITEM in the last field. Every
-                    // other process sends the MES code with BOI_ORD_LEN there.
+                    // PROC_CD "XAC" sends the ERP code; every other process sends the MES code.
+                    // Both put ORD_ITEM in the last field.
                     sb.Append("BKDERP001".PadRight(10));
                     sb.Append(prsup.ID.PadRight(12));
                     // SUB_FULL is appended with no padding, so its length must already be fixed
@@ -367,7 +367,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     sb.Append(prsup.SUB_FULL);
                     sb.Append(prsup.PLATE_NO.PadRight(14));
                     sb.Append(prsup.ORD_NO.PadRight(11));
-                    sb.Append(prsup.BOI_ORD_LEN.PadRight(4));
+                    sb.Append(prsup.ORD_ITEM.PadRight(4));
                 }
                 wTBDIPDO.DATA = sb.ToString();
             }

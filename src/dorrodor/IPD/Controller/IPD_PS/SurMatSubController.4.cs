@@ -330,8 +330,8 @@ namespace dorrodor.IPD.Controller.IPD_PS
 
 
             // A heat with no analysis rows marks the plate incomplete ("P"), adds to the lack list
-            // and queues a manual-handling record. The method does not return here, so the order
-            // limits below are still checked against the empty result list.
+            // and queues a manual-handling record, then returns true without checking the order
+            // limits below.
             if (ptemp_QP_CHEM_RSLT.Count == 0)
             {
                 prP_PLATE.SUB_FULL = "P";
@@ -344,6 +344,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 pTB1.ORD_ITEM = prorde.ORD_ITEM;
                 pTB1.RETURN_RESULTS = "/" + "取样";
                 gTPM.Add(pTB1);
+                return true;
             }
 
 

@@ -70,9 +70,9 @@ namespace dorrodor.IPD.Controller.IPD_PS
         /// <returns></returns>
         public static bool ChkCalDoubleCut(GP_PLATE prP_PLATE, BP_ORDER_ITEM prorder)
         {
-            // When the plate is at least as long as one order piece, the two pieces are laid along
+            // When the plate is at least as long as two order pieces, the two pieces are laid along
             // the length ("H"). Otherwise they are laid across the width ("V").
-            if (Convert.ToDecimal(prP_PLATE.LEN) >= Convert.ToDecimal(prorder.ORD_LEN))
+            if (Convert.ToDecimal(prP_PLATE.LEN) >= 2 * Convert.ToDecimal(prorder.ORD_LEN))
             {
                 // Two-piece yield counts twice the order area. For example 2 x 2000 x 5000 on a
                 // 2200 x 10500 plate gives about 0.866.
@@ -97,9 +97,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 prP_PLATE.SUB_NUM = "2";//切刻部数
                 prP_PLATE.SUB_DIR = "H";//所使用材的方向
                 prP_PLATE.SUB_US_WID = Convert.ToString(Convert.ToDecimal(prP_PLATE.WID) - Convert.ToDecimal(prorder.ORD_WID));//所使用材宽度 宽方向
-                // In the H layout two order lengths are used up, so the value goes negative when
-                // the plate is shorter than twice the order length. This check does not guard that
-                // case.
+                // In the H layout two order lengths are used up.
                 prP_PLATE.SUB_US_LEN = Convert.ToString(Convert.ToDecimal(prP_PLATE.LEN) - 2 * Convert.ToDecimal(prorder.ORD_LEN));//所使用材长度  长方向
                 prP_PLATE.SUB_CUT_X = Convert.ToString(Convert.ToDecimal(prorder.ORD_LEN) * 2);//剪切位置(宽度) 长方向
                 prP_PLATE.SUB_CUT_Y = Convert.ToString(prP_PLATE.WID);//剪切位置(长度)  宽方向
@@ -131,9 +129,8 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 prP_PLATE.SUB_US_WID = Convert.ToString(Convert.ToDecimal(prP_PLATE.WID) - 2 * Convert.ToDecimal(prorder.ORD_WID));//所使用材宽度 宽方向
                 prP_PLATE.SUB_US_LEN = Convert.ToString(Convert.ToDecimal(prP_PLATE.LEN) - Convert.ToDecimal(prorder.ORD_LEN));//所使用材长度  长方向
                 prP_PLATE.SUB_CUT_X = Convert.ToString(Convert.ToDecimal(prorder.ORD_LEN));//剪切位置(宽度) 长方向
-                // This stores twice the plate width, not twice the order width, unlike SUB_CUT_X
-                // in the H branch.
-                prP_PLATE.SUB_CUT_Y = Convert.ToString(Convert.ToDecimal(prP_PLATE.WID) * 2);//剪切位置(长度)  宽方向
+                // Twice the order width, like SUB_CUT_X in the H branch.
+                prP_PLATE.SUB_CUT_Y = Convert.ToString(Convert.ToDecimal(prorder.ORD_WID) * 2);//剪切位置(长度)  宽方向
                 prP_PLATE.SUB_LOS_WGT = "0";//成品切刻损失重量(t)成品切刻损失重量(t)
             }
             return true;

@@ -112,7 +112,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             sql.AppendLine(strWHerePlate);
             sql.AppendLine(strNotinPlate);
             sql.AppendLine("ORDER BY  GP.PLATE_NO");
-            sql.AppendLine(") where PLATE_NO = '25309251080101'");
+            sql.AppendLine(")");
             try
             {
                 using (var dbContext = ObjectContainer.GetObject<IDbContext>("db_sur"))

@@ -278,7 +278,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             sb.AppendLine(strWHereOrd);//21-12/2021-12&2022-01 
             sb.AppendLine(strSpecialOrd);//不考虑的特殊单信息    
             sb.AppendLine(str); //查询指定订单 2021008973
-            sb.AppendLine(") where   ORD_NO ='OMB22110001'  --AND ORD_ITEM ='147'                     ");
+            sb.AppendLine(")");
             try
             {
                 using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db_sur"))

@@ -1,0 +1,61 @@
+using dorrodor.IPD.Controller.IPD_PS;
+using Npgsql;
+using SOA.Objects;
+using SOA.Persistent;
+using Xunit;
+
+namespace IPD_PS.Tests
+{
+    /// <summary>The database tests share tables, so they run one after another.</summary>
+    [CollectionDefinition("db")]
+    public class DbCollection
+    {
+    }
+
+    /// <summary>Rows the tests insert and remove, through the program's own database context.</summary>
+    internal static class Db
+    {
+        public static IDbContext Open()
+        {
+            return ObjectContainer.GetObject<IDbContext>("db");
+        }
+
+        public static int Execute(string sql, params object[] args)
+        {
+            using (IDbContext db = Open())
+            {
+                return db.Execute(sql, args);
+            }
+        }
+
+        public static void Insert<T>(params T[] rows)
+        {
+            using (IDbContext db = Open())
+            {
+                db.Insert<T>(rows);
+            }
+        }
+
+        /// <summary>Runs a count with parameters $1, $2, … on the program's "db" connection.</summary>
+        public static long Count(string sql, params object[] args)
+        {
+            using (var db = (PostgresDbContext)Open())
+            using (var connection = new NpgsqlConnection(db.ConnectionString))
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                connection.Open();
+                foreach (object arg in args)
+                {
+                    command.Parameters.Add(new NpgsqlParameter { Value = arg });
+                }
+                return (long)command.ExecuteScalar();
+            }
+        }
+
+        /// <summary>The controller as the host creates it from App.config.</summary>
+        public static SurMatSubController Controller()
+        {
+            return (SurMatSubController)ObjectContainer.GetObject("SurMatSubController");
+        }
+    }
+}
