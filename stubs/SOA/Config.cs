@@ -44,7 +44,7 @@ namespace SOA.Config
 
         [ConfigurationProperty("", IsDefaultCollection = true)]
         [ConfigurationCollection(typeof(PropertyElement), AddItemName = "property")]
-        public NamedElementCollection<PropertyElement> Properties => (NamedElementCollection<PropertyElement>)base[""];
+        public new NamedElementCollection<PropertyElement> Properties => (NamedElementCollection<PropertyElement>)base[""];
     }
 
     public class PropertyElement : NamedElement

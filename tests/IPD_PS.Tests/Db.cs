@@ -1,4 +1,5 @@
 using dorrodor.IPD.Controller.IPD_PS;
+using System.Linq;
 using Npgsql;
 using SOA.Objects;
 using SOA.Persistent;
@@ -34,6 +35,14 @@ namespace IPD_PS.Tests
             {
                 db.Insert<T>(rows);
             }
+        }
+
+        /// <summary>Inserts one row of the given columns, the values as parameters.</summary>
+        public static void Row(string table, params (string Column, object Value)[] values)
+        {
+            string columns = string.Join(", ", values.Select(v => v.Column));
+            string marks = string.Join(", ", values.Select((v, i) => "$" + (i + 1)));
+            Execute("INSERT INTO " + table + " (" + columns + ") VALUES (" + marks + ")", values.Select(v => v.Value).ToArray());
         }
 
         /// <summary>Runs a count with parameters $1, $2, … on the program's "db" connection.</summary>

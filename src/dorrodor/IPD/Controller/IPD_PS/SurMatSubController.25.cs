@@ -146,8 +146,9 @@ namespace dorrodor.IPD.Controller.IPD_PS
                             {
                                 break;
                             }
-                            // 订单缺少的块数扣除未确认替代记录中已占用的块数
-                            int intLackNum = SetSubNum(order) - GetSubNum(order);
+                            // 订单缺少的块数扣除未确认替代记录和本次已替代记录中已占用的块数
+                            int intLackNum = SetSubNum(order) - GetSubNum(order)
+                                - gSUPERSEDE.Where(p => p.ORD_NO == order.ORD_NO && p.ORD_ITEM == order.ORD_ITEM).Sum(p => ConverDataToInt(p.SUB_NUM));
                             if (intLackNum <= 0)
                             {
                                 continue;

@@ -1,0 +1,61 @@
+using System.Timers;
+using dorrodor.IPD.Controller.IPD_PS;
+using dorrodor.IPD.Entity.IpdPs;
+using Xunit;
+
+namespace IPD_PS.Tests
+{
+    /// <summary>The main run, as Program starts it: AddSurplusMaterial with a plate and the timer.</summary>
+    [Collection("db")]
+    public class MainRunTests
+    {
+        private static string Run(string plateNo)
+        {
+            using (var timer = new Timer(15000))
+            {
+                return SurMatSubController.AddSurplusMaterial(new GP_PLATE { PLATE_NO = plateNo }, timer).code;
+            }
+        }
+
+        private static long Recorded(string plateNo)
+        {
+            return Db.Count("SELECT COUNT(*) FROM SUPERSEDE_HISTORY WHERE PLATE_NO = $1 AND ORD_NO = $2", plateNo, SurplusData.OrdNo)
+                + Db.Count("SELECT COUNT(*) FROM TBDIPDO WHERE DATA LIKE $1", "%" + plateNo + SurplusData.OrdNo + "%");
+        }
+
+        [Fact]
+        public void Run_RecordsTheFittingPlateOnly()
+        {
+            SurplusData.Insert();
+            try
+            {
+                Assert.Equal("1", Run(null));
+
+                Assert.Equal(2, Recorded(SurplusData.Fit));
+                Assert.Equal(0, Recorded(SurplusData.Off));
+                Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM SUPERSEDE WHERE PLATE_NO LIKE 'T1%'"));
+            }
+            finally
+            {
+                SurplusData.Remove();
+            }
+        }
+
+        [Fact]
+        public void Run_ForUnknownPlateRecordsNothing()
+        {
+            SurplusData.Insert();
+            try
+            {
+                Assert.Equal("1", Run("T1999999999999"));
+
+                Assert.Equal(0, Recorded(SurplusData.Fit));
+                Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM SUPERSEDE_HISTORY WHERE PLATE_NO LIKE 'T1%'"));
+            }
+            finally
+            {
+                SurplusData.Remove();
+            }
+        }
+    }
+}
