@@ -31,6 +31,34 @@ namespace IPD_PS.Tests
         }
 
         [Fact]
+        public void GetSurplusMaterials_JoinsOrderAndTolerance_GetOrderFindsExactSize()
+        {
+            SurplusData.Insert();
+            Db.Execute("DELETE FROM BP_ORDER_ITEM WHERE ORD_NO LIKE 'T9%'");
+            Db.Insert(new BP_ORDER_ITEM { ORD_NO = "T9ORD000002", ORD_ITEM = "001", PROD_CD = "PP", REC_STS = "2", ORD_STS = "E", ORD_KND = "A", ORD_THK = "20", ORD_WID = "2000", ORD_LEN = "12000" },
+                new BP_ORDER_ITEM { ORD_NO = "T9ORD000003", ORD_ITEM = "001", PROD_CD = "PP", REC_STS = "2", ORD_STS = "D", ORD_KND = "A", ORD_THK = "20", ORD_WID = "2000", ORD_LEN = "10000" });
+            try
+            {
+                var controller = Db.Controller();
+                var plates = (IList<GP_PLATE>)controller.GetSurplusMaterials(" AND GP.PLATE_NO = '" + SurplusData.Fit + "'", "").data;
+
+                GP_PLATE plate = Assert.Single(plates);
+                Assert.Equal(SurplusData.OrgOrdNo, plate.BOO_ORD_NO);
+                Assert.Equal("Q235B", plate.BOO_STDSPEC);
+                Assert.Equal("-0.3", plate.THK_TOL_MIN);
+                Assert.Equal("0.5", plate.THK_TOL_MAX);
+
+                var orders = (IList<BP_ORDER_ITEM>)controller.GetOrder(plate).data;
+                Assert.Equal("T9ORD000003", Assert.Single(orders).ORD_NO);
+            }
+            finally
+            {
+                Db.Execute("DELETE FROM BP_ORDER_ITEM WHERE ORD_NO LIKE 'T9%'");
+                SurplusData.Remove();
+            }
+        }
+
+        [Fact]
         public void GetSupersede_FiltersByThicknessAndSkipsNonNumericBound()
         {
             Clean();

@@ -4,7 +4,7 @@ namespace IPD_PS.Tests
 {
     /// <summary>
     /// Source rows for one open order and two surplus plates of its size: plate Fit matches the order
-    /// on standard, chemistry, mechanical results and warehouse; plate Off comes from a heat whose
+    /// on standard, thickness tolerance, chemistry, mechanical results and warehouse; plate Off comes from a heat whose
     /// carbon is above the order's limit.
     /// </summary>
     internal static class SurplusData
@@ -13,12 +13,14 @@ namespace IPD_PS.Tests
         public const string Off = "T1000000010101";
         public const string OrdNo = "T1ORD000001";
         public const string OrdItem = "001";
+        public const string OrgOrdNo = "T1ORD000000";
 
         public static void Remove()
         {
             Db.Execute("DELETE FROM telmerex.gp_plate WHERE plate_no LIKE 'T1%'");
             Db.Execute("DELETE FROM telmerex.bp_order_item WHERE ord_no LIKE 'T1%'");
             Db.Execute("DELETE FROM telmerex.cp_prc WHERE ord_no LIKE 'T1%'");
+            Db.Execute("DELETE FROM telmerex.qp_qlty_delv WHERE ord_no LIKE 'T1%'");
             Db.Execute("DELETE FROM telmerex.fp_slab WHERE slab_no LIKE 'T1%'");
             Db.Execute("DELETE FROM telmerex.qp_chem_rslt WHERE heat_no LIKE 'T1%'");
             Db.Execute("DELETE FROM telmerex.qp_qlty_chem WHERE ord_no LIKE 'T1%'");
@@ -49,6 +51,10 @@ namespace IPD_PS.Tests
                 ("size_knd", "01"), ("cust_cd", "C001"), ("enduse_cd", "E01"), ("cust_del_to_date", DateTime.Now.AddDays(30).ToString("yyyyMMdd")), ("wgt_unit", "T"));
             Db.Row("telmerex.qp_qlty_chem", ("ord_no", OrdNo), ("ord_item", OrdItem), ("knd", "1"), ("chem_comp_cd", "C"), ("chem_comp_min", "0.10"), ("chem_comp_max", "0.20"));
             Db.Row("telmerex.qp_qlty_matr_ha", ("ord_no", OrdNo), ("ord_item", OrdItem), ("knd", "1"), ("yp_min", "235"), ("ts_min", "370"), ("ts_max", "500"));
+            // The order the plates were first made for, no longer open; its thickness tolerance.
+            Db.Row("telmerex.bp_order_item", ("ord_no", OrgOrdNo), ("ord_item", OrdItem), ("ord_thk", 20), ("ord_wid", 2000), ("ord_len", 12000), ("stdspec", "Q235B"));
+            Db.Row("telmerex.qp_qlty_delv", ("ord_no", OrgOrdNo), ("ord_item", OrdItem), ("thk_tol_min", "-0.3"), ("thk_tol_max", "0.5"));
+            Db.Row("telmerex.qp_qlty_delv", ("ord_no", OrdNo), ("ord_item", OrdItem), ("thk_tol_min", "-0.3"), ("thk_tol_max", "0.5"));
             // Two pieces lacking: 6.28 t of remaining weight over 2 m x 10 m x 20 mm x 7.85 each.
             Db.Row("telmerex.cp_prc", ("ord_no", OrdNo), ("ord_item", OrdItem), ("ord_wgt", 100), ("ord_rem_wgt", 6.28), ("del_tol_max", 0), ("del_tol_min", 0));
         }
@@ -61,7 +67,8 @@ namespace IPD_PS.Tests
             Db.Row("telmerex.qp_test_rslt_ha", ("smp_no", slabNo), ("test_knd", "0"), ("yp_rst", "260"), ("ts_rst", "420"));
             Db.Row("telmerex.gp_plate", ("plate_no", plateNo), ("slab_no", plateNo.Substring(0, 10)), ("proc_cd", "QAB"), ("prod_cd", "PP"),
                 ("rec_sts", "2"), ("ord_fl", "2"), ("surf_grd", "1"), ("prod_grd", "1"), ("aply_stdspec", "Q235B"), ("stlgrd", "Q235B"),
-                ("thk", 20), ("wid", 2000), ("len", 10000), ("wgt", "3.14"), ("plt", "T1"), ("cur_inv", "T1"), ("smp_no", slabNo));
+                ("thk", 20), ("wid", 2000), ("len", 10000), ("wgt", "3.14"), ("plt", "T1"), ("cur_inv", "T1"), ("smp_no", slabNo),
+                ("org_ord_no", OrgOrdNo), ("org_ord_item", OrdItem));
         }
     }
 }
