@@ -54,18 +54,12 @@ namespace SOA.Service
         public string Id { get; }
         public string Address { get; }
 
-        /// <summary>Starts serving on a foreground thread, which keeps the process alive until Stop.</summary>
+        /// <summary>Starts serving on a foreground thread, which keeps the process alive until it is stopped.</summary>
         public void Start()
         {
             listener.Start();
             thread = new Thread(Serve) { IsBackground = false, Name = "soa-protocol-" + Id };
             thread.Start();
-        }
-
-        public void Stop()
-        {
-            listener.Close();
-            thread?.Join();
         }
 
         private void Serve()
