@@ -138,6 +138,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     #endregion
 
                     #region 逐块钢板、逐个订单匹配
+                    Dictionary<BP_ORDER_ITEM, int> dicUsedNum = new Dictionary<BP_ORDER_ITEM, int>(); //本次运行各订单已替代的块数
                     foreach (GP_PLATE plate in gP_PLATEs)
                     {
                         foreach (BP_ORDER_ITEM order in orderEntities)
@@ -146,9 +147,10 @@ namespace dorrodor.IPD.Controller.IPD_PS
                             {
                                 break;
                             }
-                            // 订单缺少的块数扣除未确认替代记录和本次已替代记录中已占用的块数
-                            int intLackNum = SetSubNum(order) - GetSubNum(order)
-                                - gSUPERSEDE.Where(p => p.ORD_NO == order.ORD_NO && p.ORD_ITEM == order.ORD_ITEM).Sum(p => ConverDataToInt(p.SUB_NUM));
+                            // 订单缺少的块数扣除未确认替代记录和本次运行已替代的块数
+                            int intUsedNum;
+                            dicUsedNum.TryGetValue(order, out intUsedNum);
+                            int intLackNum = SetSubNum(order) - GetSubNum(order) - intUsedNum;
                             if (intLackNum <= 0)
                             {
                                 continue;
@@ -164,7 +166,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                             string strOrdLen = order.ORD_LEN;
                             try
                             {
-                                MatchPlateOrder(plate, order, intLackNum);
+                                dicUsedNum[order] = intUsedNum + MatchPlateOrder(plate, order, intLackNum);
                             }
                             catch (Exception ex)
                             {
@@ -230,9 +232,10 @@ namespace dorrodor.IPD.Controller.IPD_PS
         }
 
         /// <summary>
-        /// 一块钢板对一个订单：检查、生成候选（TEMP_DATA），符合替代比例的生成替代记录
+        /// 一块钢板对一个订单：检查、生成候选（TEMP_DATA），符合代用比例的生成替代记录
         /// </summary>
-        private static void MatchPlateOrder(GP_PLATE plate, BP_ORDER_ITEM order, int intLackNum)
+        /// <returns>替代的块数，未替代为 0</returns>
+        private static int MatchPlateOrder(GP_PLATE plate, BP_ORDER_ITEM order, int intLackNum)
         {
             // 降级检查（可能将 SUB_FULL 置为“P”并记入人工处理）；化学检查须在物理检查之前
             if (!(ChkStandGroup(plate, order) && ChkChemCom(plate, order) && ChkPhyCom(plate, order)
@@ -240,13 +243,13 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 && ChkPlatCom(plate, order) && ChkPackCom(plate, order) && ChkUseCom(plate, order)
                 && ChkTHKTol(plate, order) && ChkG1(plate, order) && IsSMP(plate, order)))
             {
-                return;
+                return 0;
             }
             string STLGRD;
             string INV;
             if (!ChkWar(plate, order, out STLGRD, out INV))
             {
-                return;
+                return 0;
             }
             bool isMANUAL = gTB_PLATE_MANUAL.Any(p => p.PLATE_NO == plate.PLATE_NO && p.ORD_NO == order.ORD_NO && p.ORD_ITEM == order.ORD_ITEM);
 
@@ -268,17 +271,18 @@ namespace dorrodor.IPD.Controller.IPD_PS
             }
             if (intSubNum == 0)
             {
-                return;
+                return 0;
             }
             bool IsSMPLens = ChkSMPLen(plate, order, true, intSubNum);
 
             AddTempData(plate, order, intLackNum, intSubNum, plate.SUB_FULL, STLGRD, INV, isMANUAL, solution != null, false, IsSMPLens, false);
             TEMP_DATA temp = gTEMP_DATA.LastOrDefault(p => p.PLATE_NO == plate.PLATE_NO && p.ORD_NO == order.ORD_NO && p.ORD_ITEM == order.ORD_ITEM);
-            // 候选须为“科学替代”且利用率不低于替代比例（特定钢种用特定替代比例）
+            // 候选须为“科学替代”且代用比例（TEMP_DATA.SUB_RATE，百分比，含块数）不低于规范的代用比例
+            // （TB_PS_CONFIG.SUB_RATE，小数；特定钢种用 SUB_RATE_SPEC）
             decimal decSubRate = gTB_STLGRD_SPE.Any(p => p.STLGRD == plate.STLGRD) ? DecSUB_RATE_SPEC : DecSUB_RATE;
-            if (temp == null || temp.Scientific_substitution != "1" || temp.EFF_RATE < decSubRate)
+            if (temp == null || temp.Scientific_substitution != "1" || temp.SUB_RATE < decSubRate * 100)
             {
-                return;
+                return 0;
             }
             if (solution != null)
             {
@@ -292,7 +296,8 @@ namespace dorrodor.IPD.Controller.IPD_PS
             {
                 SaveData(plate, order, temp, (List<RESULT_POS>)null);
             }
-            logger.InfoFormat("替代候选：钢板号{0}，订单号{1}-{2}，块数{3}，利用率{4}", plate.PLATE_NO, order.ORD_NO, order.ORD_ITEM, intSubNum, temp.EFF_RATE);
+            logger.InfoFormat("替代候选：钢板号{0}，订单号{1}-{2}，块数{3}，代用比例{4}", plate.PLATE_NO, order.ORD_NO, order.ORD_ITEM, intSubNum, temp.SUB_RATE);
+            return intSubNum;
         }
     }
 }
