@@ -42,6 +42,23 @@ namespace IPD_PS.Tests
         }
 
         [Fact]
+        public void Run_LaysSeveralPiecesOnAWidePlate()
+        {
+            SurplusData.Insert(fitWidth: 6000, lackingPieces: 3);
+            try
+            {
+                Assert.Equal("1", Run(SurplusData.Fit));
+
+                Assert.Equal(2, Recorded(SurplusData.Fit));
+                Assert.Equal(3, Db.Count("SELECT COUNT(*) FROM SUPERSEDE_ORDER WHERE PLATE_NO = $1 AND ORD_NO = $2", SurplusData.Fit, SurplusData.OrdNo));
+            }
+            finally
+            {
+                SurplusData.Remove();
+            }
+        }
+
+        [Fact]
         public void Run_ForUnknownPlateRecordsNothing()
         {
             SurplusData.Insert();

@@ -36,13 +36,14 @@ namespace IPD_PS.Tests
             Db.Execute("DELETE FROM tb_plate_manual WHERE plate_no LIKE 'T1%'");
         }
 
-        public static void Insert()
+        /// <summary>The rows; <paramref name="fitWidth"/> widens plate Fit, <paramref name="lackingPieces"/> sets what the order lacks.</summary>
+        public static void Insert(int fitWidth = 2000, int lackingPieces = 2)
         {
             Remove();
             Db.Row("tb_ps_config", ("id", "T1"), ("loop_cyc", "2"), ("eff_len", "200"), ("eff_wid", "200"), ("sub_rate", "0.85"),
                 ("sub_rate_spec", "0.85"), ("splitting_len", "14000"), ("minimum_profit", "0"));
-            Plate(Fit, "T1HEAT01", "0.15");
-            Plate(Off, "T1HEAT02", "0.30");
+            Plate(Fit, fitWidth, "T1HEAT01", "0.15");
+            Plate(Off, 2000, "T1HEAT02", "0.30");
             Db.Row("thk_toler_inter", ("plt", "T1"));
             // Plates in warehouse T1 may go to orders due within a year.
             Db.Row("rema_pla_subsi_wareh_manage", ("sub_knd", "C"), ("wareh_manage_class", "T1"), ("bef_del_diff", "0"), ("aft_del_diff", "365"));
@@ -55,11 +56,11 @@ namespace IPD_PS.Tests
             Db.Row("telmerex.bp_order_item", ("ord_no", OrgOrdNo), ("ord_item", OrdItem), ("ord_thk", 20), ("ord_wid", 2000), ("ord_len", 12000), ("stdspec", "Q235B"));
             Db.Row("telmerex.qp_qlty_delv", ("ord_no", OrgOrdNo), ("ord_item", OrdItem), ("thk_tol_min", "-0.3"), ("thk_tol_max", "0.5"));
             Db.Row("telmerex.qp_qlty_delv", ("ord_no", OrdNo), ("ord_item", OrdItem), ("thk_tol_min", "-0.3"), ("thk_tol_max", "0.5"));
-            // Two pieces lacking: 6.28 t of remaining weight over 2 m x 10 m x 20 mm x 7.85 each.
-            Db.Row("telmerex.cp_prc", ("ord_no", OrdNo), ("ord_item", OrdItem), ("ord_wgt", 100), ("ord_rem_wgt", 6.28), ("del_tol_max", 0), ("del_tol_min", 0));
+            // Pieces lacking: the remaining weight over 2 m x 10 m x 20 mm x 7.85 = 3.14 t a piece.
+            Db.Row("telmerex.cp_prc", ("ord_no", OrdNo), ("ord_item", OrdItem), ("ord_wgt", 100), ("ord_rem_wgt", 3.14m * lackingPieces), ("del_tol_max", 0), ("del_tol_min", 0));
         }
 
-        private static void Plate(string plateNo, string heatNo, string carbon)
+        private static void Plate(string plateNo, int wid, string heatNo, string carbon)
         {
             string slabNo = plateNo.Substring(0, 10);
             Db.Row("telmerex.fp_slab", ("slab_no", slabNo), ("heat_no", heatNo));
@@ -67,7 +68,7 @@ namespace IPD_PS.Tests
             Db.Row("telmerex.qp_test_rslt_ha", ("smp_no", slabNo), ("test_knd", "0"), ("yp_rst", "260"), ("ts_rst", "420"));
             Db.Row("telmerex.gp_plate", ("plate_no", plateNo), ("slab_no", plateNo.Substring(0, 10)), ("proc_cd", "QAB"), ("prod_cd", "PP"),
                 ("rec_sts", "2"), ("ord_fl", "2"), ("surf_grd", "1"), ("prod_grd", "1"), ("aply_stdspec", "Q235B"), ("stlgrd", "Q235B"),
-                ("thk", 20), ("wid", 2000), ("len", 10000), ("wgt", "3.14"), ("plt", "T1"), ("cur_inv", "T1"), ("smp_no", slabNo),
+                ("thk", 20), ("wid", wid), ("len", 10000), ("wgt", "3.14"), ("plt", "T1"), ("cur_inv", "T1"), ("smp_no", slabNo),
                 ("org_ord_no", OrgOrdNo), ("org_ord_item", OrdItem));
         }
     }
