@@ -59,6 +59,23 @@ namespace IPD_PS.Tests
         }
 
         [Fact]
+        public void Run_CutsTwoPiecesAcrossAPlateTwiceTheOrderWidth()
+        {
+            SurplusData.Insert(fitWidth: 4000, lackingPieces: 2);
+            try
+            {
+                Assert.Equal("1", Run(SurplusData.Fit));
+
+                // Two 2000-wide pieces side by side: cut at twice the order width, nothing left over.
+                Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM SUPERSEDE_HISTORY WHERE PLATE_NO = $1 AND SUB_NUM = '2' AND SUB_CUT_Y = '4000' AND SUB_US_WID = '0' AND SUB_US_LEN = '0'", SurplusData.Fit));
+            }
+            finally
+            {
+                SurplusData.Remove();
+            }
+        }
+
+        [Fact]
         public void Run_ForUnknownPlateRecordsNothing()
         {
             SurplusData.Insert();
