@@ -19,6 +19,8 @@ namespace dorrodor.IPD.Controller.IPD_PS
         /// <param name="Tm">定时器：运行期间停止，运行结束后重新开始，避免两次运行重叠</param>
         public static void AddSupersede(GP_PLATE gP_PLATE, System.Timers.Timer Tm)
         {
+            // LOCK is the process-wide lock that confirmation and AddOrder also take; the timer is
+            // stopped for the run and started after it, so a 15-second tick never overlaps a run.
             lock (LOCK)
             {
                 Tm?.Stop();
@@ -87,6 +89,10 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     {
                         strWHerePlate = " AND GP.PLATE_NO = '" + EscapeSqlLiteral(gP_PLATE.PLATE_NO) + "'";
                     }
+                    // The loaders' second fragment leaves out the plates of unconfirmed records and of the
+                    // history GetHistory loads (the last two hours), so a timer run does not substitute
+                    // a plate again. The order loaders get no extra fragment: their own filters select
+                    // the open orders, and no date window is defined anywhere.
                     List<string> ltUsedPlate = gltUnConSur.Select(p => p.PLATE_NO).Union(gltSurHis.Select(p => p.PLATE_NO)).Where(p => !string.IsNullOrEmpty(p)).ToList();
                     string strNotinPlate = ltUsedPlate.Count == 0 ? string.Empty
                         : " AND GP.PLATE_NO NOT IN (" + string.Join(",", ltUsedPlate.Select(p => "'" + EscapeSqlLiteral(p) + "'")) + ")";
@@ -137,6 +143,8 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     }
                     #endregion
 
+                    // Each plate goes to the first order, in the loaders' order, that passes every check and
+                    // whose candidate qualifies; a plate is used once (ltPlateNo, filled by the builders).
                     #region 逐块钢板、逐个订单匹配
                     Dictionary<BP_ORDER_ITEM, int> dicUsedNum = new Dictionary<BP_ORDER_ITEM, int>(); //本次运行各订单已替代的块数
                     foreach (GP_PLATE plate in gP_PLATEs)
@@ -187,6 +195,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     }
 
                     // 人工处理记录：已有的更新处理结果，新的插入
+                    // (the service has both writers; INS_DATE, INS_TIME and PLT are the columns the checks leave empty)
                     foreach (TB_PLATE_MANUAL tpm in gTPM)
                     {
                         GP_PLATE tpmPlate = gP_PLATEs.FirstOrDefault(p => p.PLATE_NO == tpm.PLATE_NO);
@@ -237,7 +246,8 @@ namespace dorrodor.IPD.Controller.IPD_PS
         /// <returns>替代的块数，未替代为 0</returns>
         private static int MatchPlateOrder(GP_PLATE plate, BP_ORDER_ITEM order, int intLackNum)
         {
-            // 降级检查（可能将 SUB_FULL 置为“P”并记入人工处理）；化学检查须在物理检查之前
+            // 降级检查（可能将 SUB_FULL 置为“P”并记入人工处理）；化学检查须在物理检查之前。
+            // The batch form of ChkPhyCom is used: it reads the result caches loaded above for every plate.
             if (!(ChkStandGroup(plate, order) && ChkChemCom(plate, order) && ChkPhyCom(plate, order)
                 && ChkFlawCom(plate, order) && ChkCutCom(plate, order) && ChkHeatCom(plate, order)
                 && ChkPlatCom(plate, order) && ChkPackCom(plate, order) && ChkUseCom(plate, order)
@@ -254,6 +264,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             bool isMANUAL = gTB_PLATE_MANUAL.Any(p => p.PLATE_NO == plate.PLATE_NO && p.ORD_NO == order.ORD_NO && p.ORD_ITEM == order.ORD_ITEM);
 
             // 切割：一块（单切），两块（二切），多块按排样算法
+            // (each cut has its own record builder: SaveData, Save_Data2, SaveData with the layout)
             int intSubNum = 0;
             Solution solution = null;
             if (ChkCalCut(plate, order))
