@@ -297,11 +297,9 @@ namespace dorrodor.IPD.Controller.IPD_PS
                                         }
                                         if (impactount > 1)
                                         {
-                                            // Here more than one low single value ends the whole
-                                            // method with false, without tagging the plate or
-                                            // queuing a manual record, instead of trying the next
-                                            // row.
-                                            return false;
+                                            // More than one low single value rejects this row and
+                                            // the next row is tried.
+                                            continue;
                                         }
                                     }
                                     else
