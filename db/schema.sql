@@ -865,6 +865,7 @@ ALTER TABLE telmerex.qp_qlty_matr_hr
     ADD COLUMN IF NOT EXISTS ord_item varchar,
     ADD COLUMN IF NOT EXISTS ord_no varchar,
     ADD COLUMN IF NOT EXISTS acd_dft_grd1 varchar,
+    ADD COLUMN IF NOT EXISTS acd_dft_grd2 varchar,
     ADD COLUMN IF NOT EXISTS acd_dft_typ1 varchar,
     ADD COLUMN IF NOT EXISTS acd_dft_typ2 varchar;
 

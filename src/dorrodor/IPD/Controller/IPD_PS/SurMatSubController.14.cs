@@ -531,9 +531,9 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 }
             }
             //物理性能强度等级判定（B面）
-            if (ConverDataToDecimal(QP_QLTY_MATR_HR1[0].ACD_DFT_TYP2) != 0)
+            if (ConverDataToDecimal(QP_QLTY_MATR_HR1[0].ACD_DFT_GRD2) != 0)
             {
-                if (ConverDataToDecimal(PhyHR_Rslt[0].ACD_RST3) > ConverDataToDecimal(QP_QLTY_MATR_HR1[0].ACD_DFT_TYP2))
+                if (ConverDataToDecimal(PhyHR_Rslt[0].ACD_RST3) > ConverDataToDecimal(QP_QLTY_MATR_HR1[0].ACD_DFT_GRD2))
                 {
 
                     return false;

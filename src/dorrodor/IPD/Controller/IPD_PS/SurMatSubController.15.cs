@@ -82,7 +82,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     return false;
                 } else if (ConverDataToDecimal(qp_qlty_matr_hr[0].ACD_DFT_TYP2) != 0 && ConverDataToDecimal(qp_test_rsl_hrs[0].ACD_RST2) > ConverDataToDecimal(qp_qlty_matr_hr[0].ACD_DFT_TYP2)) {
                     return false;
-                } else if (ConverDataToDecimal(qp_qlty_matr_hr[0].ACD_DFT_TYP2) != 0 && ConverDataToDecimal(qp_test_rsl_hrs[0].ACD_RST3) > ConverDataToDecimal(qp_qlty_matr_hr[0].ACD_DFT_TYP2)) {
+                } else if (ConverDataToDecimal(qp_qlty_matr_hr[0].ACD_DFT_GRD2) != 0 && ConverDataToDecimal(qp_test_rsl_hrs[0].ACD_RST3) > ConverDataToDecimal(qp_qlty_matr_hr[0].ACD_DFT_GRD2)) {
                     return false;
                 } else if (ConverDataToDecimal(qp_qlty_matr_hr[0].ACD_DFT_TYP2) != 0 && ConverDataToDecimal(qp_test_rsl_hrs[0].ACD_RST4) > ConverDataToDecimal(qp_qlty_matr_hr[0].ACD_DFT_TYP2)) {
                     return false;

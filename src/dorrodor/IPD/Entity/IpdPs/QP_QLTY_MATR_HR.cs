@@ -25,6 +25,10 @@ namespace dorrodor.IPD.Entity.IpdPs
         [DisplayName("ACD_DFT_GRD1")]
         public string ACD_DFT_GRD1 { get; set; }
 
+        [Persistent("ACD_DFT_GRD2")]
+        [DisplayName("ACD_DFT_GRD2")]
+        public string ACD_DFT_GRD2 { get; set; }
+
         [Persistent("ACD_DFT_TYP1")]
         [DisplayName("ACD_DFT_TYP1")]
         public string ACD_DFT_TYP1 { get; set; }
