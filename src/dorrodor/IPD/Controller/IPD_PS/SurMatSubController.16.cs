@@ -424,7 +424,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         dCutLen = ConverDataToDecimal(subData.BOI_ORD_LEN) + ConverDataToDecimal(strINV);
                         dCutWid = ConverDataToDecimal(subData.GP_WID);
                     }
-                    else if (ConverDataToDecimal(strLEN) <= ConverDataToDecimal(subData.SUB_US_WID) && subData.SPLITTING == "2")
+                    else if (ConverDataToDecimal(strWID) <= ConverDataToDecimal(subData.SUB_US_WID) && subData.SPLITTING == "2")
                     {
                         dCutLen = ConverDataToDecimal(subData.BOI_ORD_WID) + ConverDataToDecimal(strINV);
                         dCutWid = ConverDataToDecimal(subData.BOI_ORD_LEN);
