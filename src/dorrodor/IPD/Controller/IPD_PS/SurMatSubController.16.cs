@@ -70,7 +70,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     // length is left over.
                     subData.SUB_US_WID = (ConverDataToDecimal(prP_PLATE.WID) - ConverDataToDecimal(prorder.ORD_WID)).ToString();
                     subData.SUB_US_LEN = (ConverDataToDecimal(prP_PLATE.LEN) - Convert.ToDecimal(prTempData.SUB_NUM) * ConverDataToDecimal(prorder.ORD_LEN)).ToString();
-                    subData.SUB_CUT_X = (ConverDataToDecimal(prP_PLATE.LEN) - Convert.ToDecimal(prTempData.SUB_NUM) * ConverDataToDecimal(prorder.ORD_LEN)).ToString();
+                    subData.SUB_CUT_X = (Convert.ToDecimal(prTempData.SUB_NUM) * ConverDataToDecimal(prorder.ORD_LEN)).ToString();
                     subData.SUB_CUT_Y = (ConverDataToDecimal(prorder.ORD_WID)).ToString();
                 }
                 else//宽轧

@@ -50,7 +50,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             // EFF_RATE always uses the order-length basis, whichever branch set SUB_RATE.
             prSuper.EFF_RATE = (Math.Round((System.Convert.ToDecimal(prorder.ORD_WID) * System.Convert.ToDecimal(prorder.ORD_LEN) * System.Convert.ToDecimal(prTempData.SUB_NUM)) / (System.Convert.ToDecimal(prP_PLATE.WID) * System.Convert.ToDecimal(prorder.ORD_LEN)) * 100, 2)).ToString();
 
-            if (prSuper.SUB_RATE == "100")
+            if (ConverDataToDecimal(prSuper.SUB_RATE) == 100)
             {
                 prSuper.TRIMMING = "1";
             }
@@ -74,7 +74,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 {
                     prSuper.SUB_US_WID = (ConverDataToDecimal(prP_PLATE.WID) - ConverDataToDecimal(prorder.ORD_WID)).ToString();
                     prSuper.SUB_US_LEN = (ConverDataToDecimal(prP_PLATE.LEN) - System.Convert.ToDecimal(prTempData.SUB_NUM) * ConverDataToDecimal(prorder.ORD_LEN)).ToString();
-                    prSuper.SUB_CUT_X = (ConverDataToDecimal(prP_PLATE.LEN) - System.Convert.ToDecimal(prTempData.SUB_NUM) * ConverDataToDecimal(prorder.ORD_LEN)).ToString();
+                    prSuper.SUB_CUT_X = (System.Convert.ToDecimal(prTempData.SUB_NUM) * ConverDataToDecimal(prorder.ORD_LEN)).ToString();
                     prSuper.SUB_CUT_Y = ConverDataToDecimal(prorder.ORD_WID).ToString();
                 }
                 else
@@ -184,10 +184,9 @@ namespace dorrodor.IPD.Controller.IPD_PS
             prSuper.LACK_NUM = prorder.LACK_NUM;
             prSuper.SUB_FULL = prTempData.SUB_KND;
             prSuper.SUB_LACK_CON = prTempData.SUB_LACK_CON;
-            // This string compare only matches when SUB_RATE was formatted as exactly "100". A
-            // decimal that keeps trailing zeros, such as "100.00", takes the else branch. The
-            // TRIMMING choice above depends on the same compare.
-            if (prSuper.SUB_RATE == "100")
+            // This compare is numeric, so a rate formatted with trailing zeros, such as "100.00",
+            // matches as well as "100". The TRIMMING choice above depends on the same compare.
+            if (ConverDataToDecimal(prSuper.SUB_RATE) == 100)
             {
                 prSuper.CUTTING_LEN = prSuper.GP_LEN;
                 prSuper.CUTTING_WID = prSuper.GP_WID;
@@ -309,7 +308,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     {
                         decimal dcutWid = (ConverDataToDecimal(prSuper.GP_LEN) - ConverDataToDecimal(prSuper.BOI_ORD_LEN)) / 1000 * ConverDataToDecimal(prSuper.GP_WID) / 1000 *
                         ConverDataToDecimal(prSuper.GP_THK) / 1000 * ConverDataToDecimal(7.85);
-                        decimal dcoldwgt = (ConverDataToDecimal(prSuper.BOI_ORD_LEN) + ConverDataToDecimal(drule)) / 1000 * ConverDataToDecimal(prSuper.BOI_ORD_WID) / 1000 *
+                        decimal dcoldwgt = ConverDataToDecimal(prSuper.BOI_ORD_LEN) / 1000 * (ConverDataToDecimal(prSuper.BOI_ORD_WID) + ConverDataToDecimal(drule)) / 1000 *
                         ConverDataToDecimal(prSuper.BOI_ORD_THK) / 1000 * ConverDataToDecimal(7.85);
                         decimal dwgt = (ConverDataToDecimal(prSuper.BOI_ORD_LEN) + 0) / 1000 * ConverDataToDecimal(prSuper.GP_WID) / 1000 *
                         ConverDataToDecimal(prSuper.BOI_ORD_THK) / 1000 * ConverDataToDecimal(7.85);
