@@ -375,22 +375,28 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     // A fresh instance is made for every row, so list entries never share one
                     // object.
                     t = new T();
-                    // The index moves forward only when a property of string, int, bool, DateTime,
-                    // float or double is written. Properties of any other type are left at their
-                    // default value and take no column position.
+                    // The index moves forward once for every property. Properties of a type other
+                    // than string, int, bool, DateTime, float or double, or with no matching
+                    // column, are left at their default value.
                     int i = 0;
 
                     foreach (PropertyInfo propertyinfo in propertyinfos)
                     {
+                        if (columnNames[i] == null)
+                        {
+                            i++;
+                            continue;
+                        }
                         if (propertyinfo.PropertyType == typeof(string))
                         {
-                            if (row[columnNames[i]] != null)
+                            if (row[columnNames[i]] != DBNull.Value)
                             {
                                 propertyinfo.SetValue(t, row[columnNames[i++]], null);
                             }
                             else
                             {
-                                propertyinfo.SetValue(t, row[columnNames[i++]], null);
+                                propertyinfo.SetValue(t, null, null);
+                                i++;
                             }
                         }
                         else if (propertyinfo.PropertyType == typeof(int))
@@ -423,6 +429,10 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         {
                             propertyinfo.SetValue(t, double.Parse(row[columnNames[i++]].ToString()), null);
                         }
+                        else
+                        {
+                            i++;
+                        }
                     }
 
                     ts.Add(t);
@@ -442,21 +452,26 @@ namespace dorrodor.IPD.Controller.IPD_PS
 
                 IList<string> columnNames = new List<string>(dcc.Count);
 
-                // Names are collected in property order, one entry per matching property/column
-                // pair. ToList reads them back by position, so this order is what binds a column
-                // to a property.
+                // Names are collected in property order, exactly one entry per property (null when
+                // no column matches). ToList reads them back by position, so this order is what
+                // binds a column to a property.
                 foreach (PropertyInfo propertyinfo in propertyinfos)
                 {
+                    string match = null;
                     foreach (DataColumn column in dcc)
                     {
-                        // Matching is a case-insensitive substring test, not equality. A property
-                        // named ID matches every column whose name contains "id", and one property
-                        // can add several column names while another adds none.
+                        // Matching is a case-insensitive substring test. When several columns
+                        // contain the property name, an exact name match is preferred, otherwise
+                        // the first containing column is used.
                         if (column.ColumnName.ToLower().Contains(propertyinfo.Name.ToLower()))
                         {
-                            columnNames.Add(column.ColumnName);
+                            if (match == null || column.ColumnName.ToLower() == propertyinfo.Name.ToLower())
+                            {
+                                match = column.ColumnName;
+                            }
                         }
                     }
+                    columnNames.Add(match);
                 }
                 return columnNames;
             }
