@@ -25,8 +25,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             {
                 // 定义集合    
                 IList<T> ts = new List<T>();
-                // Any exception ends the conversion silently, so the caller gets only the rows
-                // converted before the failure, never an error.
+                // Any exception ends the conversion and is passed on to the caller.
                 try
                 {
                     // 获得此模型的类型   
@@ -57,7 +56,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 }
                 catch (Exception ex)
                 {
-
+                    throw;
                 }
                 return ts;
             }
@@ -121,6 +120,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 }
                 catch (Exception ex)
                 {
+                    throw;
                 }
                 return ts;
             }
