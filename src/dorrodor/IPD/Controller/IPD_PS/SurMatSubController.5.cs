@@ -343,7 +343,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 || prP_PLATE.WOO_RSN == "DAA" || prP_PLATE.WOO_RSN == "DBA"
                 || prP_PLATE.WOO_RSN == "DBB" || prP_PLATE.WOO_RSN == "DBC"
                 || prP_PLATE.WOO_RSN == "DBD" || prP_PLATE.WOO_RSN == "DBE"
-                || prP_PLATE.WOO_RSN == "DBF" || prP_PLATE.WOO_RSN == "DBG") || prP_PLATE.WOO_RSN == "DAA") return false;
+                || prP_PLATE.WOO_RSN == "DBF" || prP_PLATE.WOO_RSN == "DBG")) return false;
                 //无碳当量值不判完
                 string strHeatNo = (gFP_SLAB.Where(p => p.SLAB_NO == prP_PLATE.SLAB_NO).ToList().Count > 0) ? gFP_SLAB.Where(p => p.SLAB_NO == prP_PLATE.SLAB_NO).ToList().First().HEAT_NO : "";
                 List<QP_CHEM_RSLT> temp = gQP_CHEM_RSLT.Where(p => p.HEAT_NO == strHeatNo && p.CHEM_COMP_CD.Contains("Ceq")).ToList();
