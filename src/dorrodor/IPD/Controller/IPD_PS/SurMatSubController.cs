@@ -116,10 +116,10 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 RequestEntity model = new RequestEntity();
                 DataTable dataTable = new DataTable();
 
-                // The delete is keyed on plate, spec, order and order item, not on ID. It is built
+                // The delete is keyed on ID together with plate, spec, order and order item. It is built
                 // before the transaction, so its text depends only on the request.
-                string strSql = string.Format(@"DELETE FROM SUPERSEDE WHERE PLATE_NO = '{0}' AND APLY_STDSPEC = '{1}' AND ORD_NO = '{2}' AND ORD_ITEM = '{3}'",
-                    EscapeSqlText(delAddModel.PLATE_NO), EscapeSqlText(delAddModel.APLY_STDSPEC), EscapeSqlText(delAddModel.ORD_NO), EscapeSqlText(delAddModel.ORD_ITEM));
+                string strSql = string.Format(@"DELETE FROM SUPERSEDE WHERE ID = '{4}' AND PLATE_NO = '{0}' AND APLY_STDSPEC = '{1}' AND ORD_NO = '{2}' AND ORD_ITEM = '{3}'",
+                    EscapeSqlText(delAddModel.PLATE_NO), EscapeSqlText(delAddModel.APLY_STDSPEC), EscapeSqlText(delAddModel.ORD_NO), EscapeSqlText(delAddModel.ORD_ITEM), EscapeSqlText(delAddModel.ID));
 
                 SUPERSEDE_CONFIRAM confiramTemp = new SUPERSEDE_CONFIRAM()
                 {
@@ -147,7 +147,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         // This insert runs in the same transaction, so a rollback below also
                         // discards it.
                         dbContext.Insert(tbdipdo);
-                        // A count of zero means no pending row matched the four keys. The whole
+                        // A count of zero means no pending row matched the ID and the four keys. The whole
                         // transaction is then rolled back and nothing is archived.
                         if (dbContext.Execute(strSql) > 0)
                         {
