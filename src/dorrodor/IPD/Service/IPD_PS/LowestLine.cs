@@ -19,19 +19,19 @@ namespace dorrodor.IPD.Service.IPD_PS
         public Product SearchBySize(int target_width, int target_higth, List<Product> products)
         {
 
-            // First try the piece as stored: LEN across the gap width, WID up to the available
+            // First try the piece as stored: WID across the gap width, LEN up to the available
             // height; deleted pieces (DEL_FLG "1") are skipped.
-            if (products.Where(p => p.LEN <= target_width && p.WID <= target_higth && p.DEL_FLG != "1").Count() > 0)
+            if (products.Where(p => p.WID <= target_width && p.LEN <= target_higth && p.DEL_FLG != "1").Count() > 0)
             {
-                // Largest LEN first, then largest WID, so the widest fitting piece fills the gap.
-                return products.Where(p => p.LEN <= target_width && p.WID <= target_higth && p.DEL_FLG != "1").ToList().OrderByDescending(p => p.LEN).ThenByDescending(p => p.WID).FirstOrDefault();
+                // Largest WID first, then largest LEN, so the widest fitting piece fills the gap.
+                return products.Where(p => p.WID <= target_width && p.LEN <= target_higth && p.DEL_FLG != "1").ToList().OrderByDescending(p => p.WID).ThenByDescending(p => p.LEN).FirstOrDefault();
 
             }
-            else if (products.Where(p => p.LEN <= target_higth && p.WID <= target_width && p.DEL_FLG != "1").Count() > 0)
+            else if (products.Where(p => p.WID <= target_higth && p.LEN <= target_width && p.DEL_FLG != "1").Count() > 0)
             {
                 // Only reached when no piece fits unrotated; the chosen piece fits once LEN and
                 // WID are swapped.
-                Product product = products.Where(p => p.LEN <= target_higth && p.WID <= target_width && p.DEL_FLG != "1").ToList().OrderByDescending(p => p.LEN).ThenByDescending(p => p.WID).FirstOrDefault();
+                Product product = products.Where(p => p.WID <= target_higth && p.LEN <= target_width && p.DEL_FLG != "1").ToList().OrderByDescending(p => p.LEN).ThenByDescending(p => p.WID).FirstOrDefault();
 
                 // Rotates the list object itself, so its LEN and WID stay swapped for later
                 // searches too.
