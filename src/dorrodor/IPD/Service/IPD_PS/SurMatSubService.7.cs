@@ -558,7 +558,7 @@ namespace dorrodor.IPD.Service.IPD_PS
                         try
                         {
                             sbUpdate.AppendLine("DELETE FROM TB_PLATE_SPE WHERE 1=1 ");
-                            sbUpdate.AppendLine(string.Format(@"AND PLATE_NO like '%{0}%' ", EscapeSqlLiteral(model.PLATE_NO)));
+                            sbUpdate.AppendLine(string.Format(@"AND PLATE_NO = '{0}' ", EscapeSqlLiteral(model.PLATE_NO)));
                             db.Execute(sbUpdate.ToString());
                             sbUpdate.Length = 0; //清空sb避免执行错误
                         }
@@ -714,7 +714,7 @@ namespace dorrodor.IPD.Service.IPD_PS
                             sb.AppendLine("AND ORD_ITEM='" + EscapeSqlLiteral(model.ORD_ITEM) + "'");
                         }
                         //数据更新操作
-                        if (db.Execute(sb.ToString()) == 0)
+                        if (model.ORD_NO != string.Empty && db.Execute(sb.ToString()) == 0)
                         {
                             isSuccess = false;
                         }
