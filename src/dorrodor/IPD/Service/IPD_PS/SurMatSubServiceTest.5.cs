@@ -75,7 +75,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             sb.AppendLine("AND EP_SLAB_B.ORD_ITEM = QQD.ORD_ITEM ");
             sb.AppendLine("AND EP_SLAB_B.REC_STS = '1'");
 
-            sb.AppendLine(" LEFT JOIN (SELECT * from (SELECT replace(A.COLOR_STROKE,' ','') REMARK,ORD_NO,ORD_ITEM  FROM TELMEREX.BP_ORDER_ITEM A UNION all SELECT  REMARK,ORD_NO,ORD_ITEM FROM  TELMEREX.ORD_REMARK where ROWNUM=1))  ORD_REMARK    ");
+            sb.AppendLine(" LEFT JOIN (SELECT REMARK,ORD_NO,ORD_ITEM from (SELECT REMARK,ORD_NO,ORD_ITEM,ROW_NUMBER() OVER (PARTITION BY ORD_NO,ORD_ITEM ORDER BY SRC) RN from (SELECT replace(A.COLOR_STROKE,' ','') REMARK,ORD_NO,ORD_ITEM,2 SRC  FROM TELMEREX.BP_ORDER_ITEM A UNION all SELECT  REMARK,ORD_NO,ORD_ITEM,1 SRC FROM  TELMEREX.ORD_REMARK)) WHERE RN=1)  ORD_REMARK    ");
             sb.AppendLine("ON ORD_REMARK.ORD_NO = boi.ORD_NO ");
             sb.AppendLine("AND ORD_REMARK.ORD_ITEM= boi.ORD_ITEM");
 
@@ -85,7 +85,7 @@ namespace dorrodor.IPD.Service.IPD_PS
 
             sb.AppendLine("LEFT JOIN TELMEREX.EP_REQ_SLAB_D EP_SLAB_D");
             sb.AppendLine("ON EP_SLAB_D.ORD_NO = QQD.ORD_NO ");
-            sb.AppendLine("AND EP_SLAB_D.REQ_SEQ_NO= EP_SLAB_D.REQ_SEQ_NO");
+            sb.AppendLine("AND EP_SLAB_D.REQ_SEQ_NO= EP_SLAB_B.REQ_SEQ_NO");
             sb.AppendLine("AND EP_SLAB_D.ORD_ITEM = QQD.ORD_ITEM ");
             sb.AppendLine("AND EP_SLAB_D.BLOCK_SEQ >= '01'");
             sb.AppendLine("AND EP_SLAB_D.SEQ >= '01'");

@@ -245,7 +245,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             sbSql.AppendLine("ON EP_SLAB_B.ORD_NO = QQD.ORD_NO ");
             sbSql.AppendLine("AND EP_SLAB_B.ORD_ITEM = QQD.ORD_ITEM ");
             sbSql.AppendLine("AND EP_SLAB_B.REC_STS = '1'");
-            sbSql.AppendLine(" LEFT JOIN (SELECT * from (SELECT replace(A.COLOR_STROKE,' ','') REMARK,ORD_NO,ORD_ITEM  FROM TELMEREX.BP_ORDER_ITEM A UNION all SELECT  REMARK,ORD_NO,ORD_ITEM FROM  TELMEREX.ORD_REMARK where ROWNUM=1))  ORD_REMARK    "); 
+            sbSql.AppendLine(" LEFT JOIN (SELECT REMARK,ORD_NO,ORD_ITEM from (SELECT REMARK,ORD_NO,ORD_ITEM,ROW_NUMBER() OVER (PARTITION BY ORD_NO,ORD_ITEM ORDER BY SRC) RN from (SELECT replace(A.COLOR_STROKE,' ','') REMARK,ORD_NO,ORD_ITEM,2 SRC  FROM TELMEREX.BP_ORDER_ITEM A UNION all SELECT  REMARK,ORD_NO,ORD_ITEM,1 SRC FROM  TELMEREX.ORD_REMARK)) WHERE RN=1)  ORD_REMARK    "); 
             sbSql.AppendLine("ON ORD_REMARK.ORD_NO = boi.ORD_NO ");
             sbSql.AppendLine("AND ORD_REMARK.ORD_ITEM= boi.ORD_ITEM");
             sbSql.AppendLine("LEFT JOIN TELMEREX.QP_QLTY_MATR MATR  ");
@@ -253,7 +253,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             sbSql.AppendLine("AND MATR.ORD_ITEM= boi.ORD_ITEM");
             sbSql.AppendLine("LEFT JOIN TELMEREX.EP_REQ_SLAB_D EP_SLAB_D");
             sbSql.AppendLine("ON EP_SLAB_D.ORD_NO = QQD.ORD_NO ");
-            sbSql.AppendLine("AND EP_SLAB_D.REQ_SEQ_NO= EP_SLAB_D.REQ_SEQ_NO");
+            sbSql.AppendLine("AND EP_SLAB_D.REQ_SEQ_NO= EP_SLAB_B.REQ_SEQ_NO");
             sbSql.AppendLine("AND EP_SLAB_D.ORD_ITEM = QQD.ORD_ITEM ");
             sbSql.AppendLine("AND EP_SLAB_D.BLOCK_SEQ >= '01'");
             sbSql.AppendLine("AND EP_SLAB_D.SEQ >= '01'");
