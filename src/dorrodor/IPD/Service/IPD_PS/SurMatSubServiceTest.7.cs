@@ -475,7 +475,7 @@ namespace dorrodor.IPD.Service.IPD_PS
                         try
                         {
                             sbSql.AppendLine(@"DELETE FROM TB_PLATE_SPE WHERE 1=1 ");
-                            sbSql.AppendLine(string.Format("AND PLATE_NO like '%{0}%' ", ToSqlLiteral(model.PLATE_NO)));
+                            sbSql.AppendLine(string.Format("AND PLATE_NO = '{0}' ", ToSqlLiteral(model.PLATE_NO)));
                             context.Execute(sbSql.ToString());
                             sbSql.Length = 0;
                         }
@@ -570,7 +570,7 @@ namespace dorrodor.IPD.Service.IPD_PS
                             sbSql_classify.AppendLine("WHERE ORD_NO='" + ToSqlLiteral(model.ORD_NO) + "'");
                             sbSql_classify.AppendLine("AND ORD_ITEM='" + ToSqlLiteral(model.ORD_ITEM) + "'");
                         }
-                        if (context.Execute(sbSql_classify.ToString()) == 0)
+                        if (model.ORD_NO != string.Empty && context.Execute(sbSql_classify.ToString()) == 0)
                         {
                             boolFlag = false;
                         }
