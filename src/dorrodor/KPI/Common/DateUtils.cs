@@ -19,10 +19,10 @@ namespace dorrodor.KPI.Common
         /// </summary>
         public long GetTimeStamp(DateTime dt, bool bflag)
         {
-            // The epoch is shifted into local time, so the stamp counts from local midnight of
-            // 1970-01-01; a dt in local time then yields seconds since the Unix epoch.
-            DateTime dtStart = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-            TimeSpan toNow = dt - dtStart;
+            // dt is converted to UTC and measured from the UTC epoch, so a dt in local time
+            // yields seconds since the Unix epoch.
+            DateTime dtStart = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            TimeSpan toNow = dt.ToUniversalTime() - dtStart;
             long timeStamp = 0;
             // True returns whole seconds and false returns milliseconds, both rounded by
             // Convert.ToInt64.
