@@ -59,6 +59,40 @@ namespace IPD_PS.Tests
         }
 
         [Fact]
+        public void Run_LaysThreePiecesEndToEndAndCutsAfterThem()
+        {
+            SurplusData.Insert(lackingPieces: 3, fitLength: 30000);
+            try
+            {
+                Assert.Equal("1", Run(SurplusData.Fit));
+
+                // The cut runs across the plate where the three 10000-long pieces end.
+                Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM SUPERSEDE_HISTORY WHERE PLATE_NO = $1 AND SUB_CUT_X = '30000' AND SUB_US_LEN = '0'", SurplusData.Fit));
+            }
+            finally
+            {
+                SurplusData.Remove();
+            }
+        }
+
+        [Fact]
+        public void Run_LoadsAnOrderWithRemarksOnce()
+        {
+            SurplusData.Insert();
+            Db.Row("telmerex.ord_remark", ("ord_no", SurplusData.OrdNo), ("ord_item", SurplusData.OrdItem), ("remark", "remark"));
+            try
+            {
+                Assert.Equal("1", Run(SurplusData.Fit));
+
+                Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM TB_PROCESS_DATA WHERE PLATE_NO = $1 AND ORD_CNT = '1'", SurplusData.Fit));
+            }
+            finally
+            {
+                SurplusData.Remove();
+            }
+        }
+
+        [Fact]
         public void Run_CutsTwoPiecesAcrossAPlateTwiceTheOrderWidth()
         {
             SurplusData.Insert(fitWidth: 4000, lackingPieces: 2);

@@ -26,6 +26,7 @@ namespace IPD_PS.Tests
             Db.Execute("DELETE FROM telmerex.qp_qlty_chem WHERE ord_no LIKE 'T1%'");
             Db.Execute("DELETE FROM telmerex.qp_qlty_matr_ha WHERE ord_no LIKE 'T1%'");
             Db.Execute("DELETE FROM telmerex.qp_test_rslt_ha WHERE smp_no LIKE 'T1%'");
+            Db.Execute("DELETE FROM telmerex.ord_remark WHERE ord_no LIKE 'T1%'");
             Db.Execute("DELETE FROM tb_ps_config WHERE id = 'T1'");
             Db.Execute("DELETE FROM thk_toler_inter WHERE plt = 'T1'");
             Db.Execute("DELETE FROM rema_pla_subsi_wareh_manage WHERE wareh_manage_class = 'T1'");
@@ -34,16 +35,17 @@ namespace IPD_PS.Tests
             Db.Execute("DELETE FROM supersede_history WHERE plate_no LIKE 'T1%'");
             Db.Execute("DELETE FROM tbdipdo WHERE data LIKE '%T1%'");
             Db.Execute("DELETE FROM tb_plate_manual WHERE plate_no LIKE 'T1%'");
+            Db.Execute("DELETE FROM tb_process_data WHERE plate_no LIKE 'T1%'");
         }
 
-        /// <summary>The rows; <paramref name="fitWidth"/> widens plate Fit, <paramref name="lackingPieces"/> sets what the order lacks.</summary>
-        public static void Insert(int fitWidth = 2000, int lackingPieces = 2)
+        /// <summary>The rows; <paramref name="fitWidth"/> and <paramref name="fitLength"/> size plate Fit, <paramref name="lackingPieces"/> sets what the order lacks.</summary>
+        public static void Insert(int fitWidth = 2000, int lackingPieces = 2, int fitLength = 10000)
         {
             Remove();
             Db.Row("tb_ps_config", ("id", "T1"), ("loop_cyc", "2"), ("eff_len", "200"), ("eff_wid", "200"), ("sub_rate", "0.85"),
                 ("sub_rate_spec", "0.85"), ("splitting_len", "14000"), ("minimum_profit", "0"));
-            Plate(Fit, fitWidth, "T1HEAT01", "0.15");
-            Plate(Off, 2000, "T1HEAT02", "0.30");
+            Plate(Fit, fitWidth, fitLength, "T1HEAT01", "0.15");
+            Plate(Off, 2000, 10000, "T1HEAT02", "0.30");
             Db.Row("thk_toler_inter", ("plt", "T1"));
             // Plates in warehouse T1 may go to orders due within a year.
             Db.Row("rema_pla_subsi_wareh_manage", ("sub_knd", "C"), ("wareh_manage_class", "T1"), ("bef_del_diff", "0"), ("aft_del_diff", "365"));
@@ -60,7 +62,7 @@ namespace IPD_PS.Tests
             Db.Row("telmerex.cp_prc", ("ord_no", OrdNo), ("ord_item", OrdItem), ("ord_wgt", 100), ("ord_rem_wgt", 3.14m * lackingPieces), ("del_tol_max", 0), ("del_tol_min", 0));
         }
 
-        private static void Plate(string plateNo, int wid, string heatNo, string carbon)
+        private static void Plate(string plateNo, int wid, int len, string heatNo, string carbon)
         {
             string slabNo = plateNo.Substring(0, 10);
             Db.Row("telmerex.fp_slab", ("slab_no", slabNo), ("heat_no", heatNo));
@@ -68,7 +70,7 @@ namespace IPD_PS.Tests
             Db.Row("telmerex.qp_test_rslt_ha", ("smp_no", slabNo), ("test_knd", "0"), ("yp_rst", "260"), ("ts_rst", "420"));
             Db.Row("telmerex.gp_plate", ("plate_no", plateNo), ("slab_no", plateNo.Substring(0, 10)), ("proc_cd", "QAB"), ("prod_cd", "PP"),
                 ("rec_sts", "2"), ("ord_fl", "2"), ("surf_grd", "1"), ("prod_grd", "1"), ("aply_stdspec", "Q235B"), ("stlgrd", "Q235B"),
-                ("thk", 20), ("wid", wid), ("len", 10000), ("wgt", "3.14"), ("plt", "T1"), ("cur_inv", "T1"), ("smp_no", slabNo),
+                ("thk", 20), ("wid", wid), ("len", len), ("wgt", "3.14"), ("plt", "T1"), ("cur_inv", "T1"), ("smp_no", slabNo),
                 ("org_ord_no", OrgOrdNo), ("org_ord_item", OrdItem));
         }
     }
