@@ -424,7 +424,7 @@ namespace SOA.Persistent
 
     /// <summary>
     /// The rewrites that make the program's Oracle SQL acceptable to PostgreSQL 15 + orafce
-    /// (sql.md §3a R1, R2, R4, R5, R6). String literals and comments are masked first, so no rule
+    /// (sql.md §3a R1, R2, R4, R6). String literals and comments are masked first, so no rule
     /// looks inside them; every rule edits only the spans it matched.
     /// </summary>
     public static class OracleSqlAdapter
@@ -436,8 +436,6 @@ namespace SOA.Persistent
         // R2: sysdate() ± '<n>' → sysdate() ± (<n>): a quoted number would be read as an interval in seconds, not days.
         private static readonly Regex SysdateQuotedNumber = new Regex(@"(?i)(\bsysdate\s*\(\s*\)\s*[-+]\s*)'([^']*)'");
         private static readonly Regex Number = new Regex(@"^\s*(-?\d+(?:\.\d+)?)\s*$");
-        // R5: UNION [ALL] SELECT … where ROWNUM = 1 (a branch without parentheses) → UNION [ALL] (SELECT … LIMIT 1).
-        private static readonly Regex UnionRownum = new Regex(@"(?is)(\bUNION\s+(?:ALL\s+)?)(SELECT\b[^()]*?)\s+where\s+ROWNUM\s*=\s*1\b");
         // R4: a subquery in FROM / JOIN; the alias is checked after its closing parenthesis.
         private static readonly Regex SubqueryStart = new Regex(@"(?i)\b(?:FROM|JOIN)\s*\(\s*SELECT\b");
         private static readonly Regex NextWord = new Regex(@"\G\s*([A-Za-z_][A-Za-z0-9_$#]*)");
@@ -465,8 +463,6 @@ namespace SOA.Persistent
                     ? original.Substring(m.Groups[1].Index, m.Groups[1].Length) + "(" + number.Groups[1].Value + ")"
                     : original.Substring(m.Index, m.Length);
             });
-            sql = Replace(sql, UnionRownum, (m, original) =>
-                original.Substring(m.Groups[1].Index, m.Groups[1].Length) + "(" + original.Substring(m.Groups[2].Index, m.Groups[2].Length) + " LIMIT 1)");
             sql = AliasSubqueries(sql);
             if (StartsWithUpdate.IsMatch(Mask(sql)))
             {
