@@ -1,4 +1,4 @@
--- Tables of the IPD_PS program on PostgreSQL 15 (+ orafce), as sql.md §1/§3c describes them.
+-- Tables of the IPD_PS program on PostgreSQL 15 (+ orafce).
 -- Schema telmerex holds the TELMEREX.* tables the program reads (connection "db_sur" searches it first);
 -- schema public holds the program's own tables (connection "db"), including its own GP_PLATE and
 -- BP_ORDER_ITEM with their SUB_* columns. Every column is varchar except the few the SQL uses as

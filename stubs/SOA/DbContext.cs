@@ -424,19 +424,20 @@ namespace SOA.Persistent
 
     /// <summary>
     /// The rewrites that make the program's Oracle SQL acceptable to PostgreSQL 15 + orafce
-    /// (sql.md §3a R1, R2, R4, R6). String literals and comments are masked first, so no rule
-    /// looks inside them; every rule edits only the spans it matched.
+    /// (bare sysdate, sysdate ± a quoted number, aliases for subqueries, SET col = ''). String
+    /// literals and comments are masked first, so no rule looks inside them; every rule edits only
+    /// the spans it matched.
     /// </summary>
     public static class OracleSqlAdapter
     {
         private const char Filler = '\u0001';
 
-        // R1: bare SYSDATE → sysdate() (orafce's function).
+        // Bare SYSDATE → sysdate() (orafce's function).
         private static readonly Regex BareSysdate = new Regex(@"(?i)\bsysdate\b(?!\s*\()");
-        // R2: sysdate() ± '<n>' → sysdate() ± (<n>): a quoted number would be read as an interval in seconds, not days.
+        // sysdate() ± '<n>' → sysdate() ± (<n>): a quoted number would be read as an interval in seconds, not days.
         private static readonly Regex SysdateQuotedNumber = new Regex(@"(?i)(\bsysdate\s*\(\s*\)\s*[-+]\s*)'([^']*)'");
         private static readonly Regex Number = new Regex(@"^\s*(-?\d+(?:\.\d+)?)\s*$");
-        // R4: a subquery in FROM / JOIN; the alias is checked after its closing parenthesis.
+        // A subquery in FROM / JOIN; the alias is checked after its closing parenthesis.
         private static readonly Regex SubqueryStart = new Regex(@"(?i)\b(?:FROM|JOIN)\s*\(\s*SELECT\b");
         private static readonly Regex NextWord = new Regex(@"\G\s*([A-Za-z_][A-Za-z0-9_$#]*)");
         private static readonly HashSet<string> NotAnAlias = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
@@ -445,7 +446,7 @@ namespace SOA.Persistent
             "LIMIT", "OFFSET", "FETCH", "INTERSECT", "EXCEPT", "MINUS", "NATURAL", "OUTER", "USING", "CONNECT",
             "START", "FOR", "WINDOW", "AND", "OR", "THEN", "WHEN", "ELSE", "END",
         };
-        // R6: in an UPDATE, = '' → = NULL (Oracle's '' is NULL).
+        // In an UPDATE, = '' → = NULL (Oracle's '' is NULL).
         private static readonly Regex EmptyAssignment = new Regex(@"(=\s*)''(?!')");
         private static readonly Regex StartsWithUpdate = new Regex(@"(?i)^\s*UPDATE\b");
 
@@ -544,7 +545,7 @@ namespace SOA.Persistent
             return result.Append(sql, last, sql.Length - last).ToString();
         }
 
-        /// <summary>R4: gives "AS sqN" to each subquery in FROM / JOIN that has no alias (PostgreSQL before 16 needs one).</summary>
+        /// <summary>Gives "AS sqN" to each subquery in FROM / JOIN that has no alias (PostgreSQL before 16 needs one).</summary>
         private static string AliasSubqueries(string sql)
         {
             string masked = Mask(sql);

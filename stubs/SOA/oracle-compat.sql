@@ -1,5 +1,5 @@
 -- Stands in for the SOA framework's Oracle database: the two functions PostgreSQL 15 + orafce
--- lacks for the program's SQL (sql.md §3b). They live in schema compat, which both connection
+-- lacks for the program's SQL. They live in schema compat, which both connection
 -- search paths name first (compat, oracle, …, pg_catalog). Needs the orafce extension. Safe to run again.
 
 CREATE SCHEMA IF NOT EXISTS compat;
