@@ -871,9 +871,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             IList<REMA_PLA_SUBSI_LOC_MANAGE> iREMA_PLA_SUBSI_LOC_MANAGE = new List<REMA_PLA_SUBSI_LOC_MANAGE>();
             try
             {
-                // The service method name is spelled GetLOCMSNAGE and must be called with that
-                // spelling.
-                iREMA_PLA_SUBSI_LOC_MANAGE = SerSurMatSubService.GetLOCMSNAGE();
+                iREMA_PLA_SUBSI_LOC_MANAGE = SerSurMatSubService.GetLOCMANAGE();
             }
             catch (Exception ex)
             {

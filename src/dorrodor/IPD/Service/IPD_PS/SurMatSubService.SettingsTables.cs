@@ -51,7 +51,7 @@ namespace dorrodor.IPD.Service.IPD_PS
         /// 取得场地信息
         /// </summary>
         /// <returns>所有的场地信息</returns>
-        public IList<REMA_PLA_SUBSI_LOC_MANAGE> GetLOCMSNAGE()
+        public IList<REMA_PLA_SUBSI_LOC_MANAGE> GetLOCMANAGE()
         {
             StringBuilder strBuilder = new StringBuilder();
             IList<REMA_PLA_SUBSI_LOC_MANAGE> list = null;
@@ -66,7 +66,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             }
             catch (Exception ex)
             {
-                logger.Error("GetLOCMSNAGE 报错", ex);
+                logger.Error("GetLOCMANAGE 报错", ex);
             }
 
             return list;

@@ -52,7 +52,7 @@ namespace dorrodor.IPD.Service.IPD_PS
         /// 获取钢板库存表
         /// </summary>
         /// <returns></returns>
-        public IList<REMA_PLA_SUBSI_LOC_MANAGE> GetLOCMSNAGE()
+        public IList<REMA_PLA_SUBSI_LOC_MANAGE> GetLOCMANAGE()
         {
             StringBuilder stbWhere = new StringBuilder();
             IList<REMA_PLA_SUBSI_LOC_MANAGE> prParaConfList = null;
@@ -66,7 +66,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             }
             catch (Exception ex)
             {
-                logger.Error("GetLOCMSNAGE 报错", ex);
+                logger.Error("GetLOCMANAGE 报错", ex);
             }
             return prParaConfList;
         }
