@@ -201,11 +201,11 @@ namespace dorrodor.IPD.Service.IPD_PS
         }
         public int cal_high_line(RACTLAYOUT RL)
         {
-            // Despite the variable name this is the highest segment, the used height of the plate.
-            int lowest_high = RL.LINE_LIST.OrderByDescending(p => p.HEIGHT).First().HEIGHT;
+            // The highest segment: the used height of the plate.
+            int highest_high = RL.LINE_LIST.OrderByDescending(p => p.HEIGHT).First().HEIGHT;
 
 
-            return lowest_high;
+            return highest_high;
         }
         /// <summary>
         /// Places the piece at the left end of the lowest segment: the covered part rises by LEN,
