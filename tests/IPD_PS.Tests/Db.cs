@@ -48,6 +48,12 @@ namespace IPD_PS.Tests
         /// <summary>Runs a count with parameters $1, $2, … on the program's "db" connection.</summary>
         public static long Count(string sql, params object[] args)
         {
+            return (long)Scalar(sql, args);
+        }
+
+        /// <summary>Runs a query for one value with parameters $1, $2, … on the program's "db" connection.</summary>
+        public static object Scalar(string sql, params object[] args)
+        {
             using (var db = (PostgresDbContext)Open())
             using (var connection = new NpgsqlConnection(db.ConnectionString))
             using (var command = new NpgsqlCommand(sql, connection))
@@ -57,7 +63,7 @@ namespace IPD_PS.Tests
                 {
                     command.Parameters.Add(new NpgsqlParameter { Value = arg });
                 }
-                return (long)command.ExecuteScalar();
+                return command.ExecuteScalar();
             }
         }
 

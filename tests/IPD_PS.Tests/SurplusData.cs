@@ -14,6 +14,8 @@ namespace IPD_PS.Tests
         public const string OrdNo = "T1ORD000001";
         public const string OrdItem = "001";
         public const string OrgOrdNo = "T1ORD000000";
+        /// <summary>A 9% nickel grade, one of those the program prices by nickel content.</summary>
+        public const string Nickel9 = "A20090NIQQT";
 
         public static void Remove()
         {
@@ -23,9 +25,15 @@ namespace IPD_PS.Tests
             Db.Execute("DELETE FROM telmerex.qp_qlty_delv WHERE ord_no LIKE 'T1%'");
             Db.Execute("DELETE FROM telmerex.fp_slab WHERE slab_no LIKE 'T1%'");
             Db.Execute("DELETE FROM telmerex.qp_chem_rslt WHERE heat_no LIKE 'T1%'");
+            Db.Execute("DELETE FROM telmerex.qp_chem_rslt_fp WHERE smp_no LIKE 'T1%'");
             Db.Execute("DELETE FROM telmerex.qp_qlty_chem WHERE ord_no LIKE 'T1%'");
+            Db.Execute("DELETE FROM telmerex.qp_qlty_chem_fp WHERE ord_no LIKE 'T1%'");
             Db.Execute("DELETE FROM telmerex.qp_qlty_matr_ha WHERE ord_no LIKE 'T1%'");
+            Db.Execute("DELETE FROM telmerex.qp_qlty_matr_hc WHERE ord_no LIKE 'T1%'");
             Db.Execute("DELETE FROM telmerex.qp_test_rslt_ha WHERE smp_no LIKE 'T1%'");
+            Db.Execute("DELETE FROM telmerex.qp_test_rslt_hc WHERE smp_no LIKE 'T1%'");
+            Db.Execute("DELETE FROM telmerex.qp_telmerex_chmc WHERE stlgrd = $1", Nickel9);
+            Db.Execute("DELETE FROM tb_brand_price WHERE stdspec = 'Q235B'");
             Db.Execute("DELETE FROM telmerex.ord_remark WHERE ord_no LIKE 'T1%'");
             Db.Execute("DELETE FROM tb_ps_config WHERE id = 'T1'");
             Db.Execute("DELETE FROM thk_toler_inter WHERE plt = 'T1'");

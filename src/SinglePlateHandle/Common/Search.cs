@@ -116,8 +116,9 @@ namespace SinglePlateHandle.Common
                     }
                     g++;
                 }
-                // The >= lets a later round with an equal rate replace the best one.
-                if (LocalSolution.rate >= bestSolution.rate)
+                // The >= lets a later round with an equal rate replace the best one. A round where no
+                // evaluation beat the empty start has no layout and replaces nothing.
+                if (LocalSolution.squareList != null && LocalSolution.rate >= bestSolution.rate)
                 {
                     bestT = t;
                     bestGh = LocalGh;

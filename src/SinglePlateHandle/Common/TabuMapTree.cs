@@ -35,6 +35,10 @@ namespace SinglePlateHandle.Common
             {
                 nodeSquare = squareList[index];
                 index++;
+                if (index >= squareList.Count)
+                {
+                    return;
+                }
             }
 
             var squareNode = squareList[index];

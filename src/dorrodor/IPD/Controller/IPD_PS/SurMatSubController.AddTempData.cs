@@ -876,7 +876,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                             {
                                 if (代料0 > 0)
                                 {
-                                    HTM_METH3 = DecPICER_NI_5 * 代料0;
+                                    HTM_METH3 = DecPICER_NI_9 * 代料0;
                                 }
                                 else
                                 {
@@ -1006,7 +1006,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                             {
                                 if (代料0 > 0)
                                 {
-                                    HTM_METH3 = DecPICER_NI_5 * 代料0;
+                                    HTM_METH3 = DecPICER_NI_9 * 代料0;
                                 }
                                 else
                                 {
@@ -1026,6 +1026,14 @@ namespace dorrodor.IPD.Controller.IPD_PS
                             }
                         }
 
+                        if (scrap_weight > 0)
+                        {
+                            ney_CUTTING_TIME = DecSCRAP_PRICE * scrap_weight;
+                        }
+                        else
+                        {
+                            ney_CUTTING_TIME = 0;
+                        }
                         LTempData.CUTTING_COSTS = Math.Round(CUTTING_COSTS * 未判废代料数, 6).ToString();
                         LTempData.BREAKAGE_COSTS = Math.Round(ney_BREAKAGE + QTY, 6).ToString();
                         LTempData.TRANSPORT_COSTS = Math.Round(HTM_METH1 * 未判废代料数, 6).ToString();

@@ -891,7 +891,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                                 {
                                     if (SUBPLATEWGT > 0)
                                     {
-                                        SCRAP_PRICE = DecPICER_NI_5 * SUBPLATEWGT;
+                                        SCRAP_PRICE = DecPICER_NI_9 * SUBPLATEWGT;
                                     }
                                     else
                                     {
@@ -1024,7 +1024,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                                 {
                                     if (SUBPLATEWGT > 0)
                                     {
-                                        SCRAP_PRICE = DecPICER_NI_5 * SUBPLATEWGT;
+                                        SCRAP_PRICE = DecPICER_NI_9 * SUBPLATEWGT;
                                     }
                                     else
                                     {
@@ -1043,6 +1043,14 @@ namespace dorrodor.IPD.Controller.IPD_PS
                                 {
                                     SCRAP_PRICE = 0;
                                 }
+                            }
+                            if (STEEL_SCRAP_WGT3 > 0)
+                            {
+                                STEEL_SCRAP_WGT = DecSCRAP_PRICE * STEEL_SCRAP_WGT3;
+                            }
+                            else
+                            {
+                                STEEL_SCRAP_WGT = 0;
                             }
                             vTEMP_DATA.CUTTING_COSTS = Math.Round(CUTTING_COSTS * tmpCutting_WGT, 6).ToString();
                             vTEMP_DATA.BREAKAGE_COSTS = Math.Round(BREAKAGE_COSTS + SCRAP_PRICE1, 6).ToString();

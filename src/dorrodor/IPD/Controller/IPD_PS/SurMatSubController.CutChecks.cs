@@ -467,9 +467,9 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 if (zdjita == 5) sMin = listCP_TEST_RSLT_HA[0].A_STRESS_VAL5;
                 // The ratio is sMax divided by sMin, so a zero sMin throws DivideByZeroException.
                 // For example VAL1 = 450 and VAL2 = 300 give 1.5, and the plate fails when
-                // A_STRESS_RT_MIN1 is below that ratio.
+                // that ratio is below A_STRESS_RT_MIN1.
                 decimal ff = (decimal)sMax / sMin;
-                if (ConverDataToDecimal(listQP_QLTY_MATR_HA[0].A_STRESS_RT_MIN1) < ff)
+                if (ff < ConverDataToDecimal(listQP_QLTY_MATR_HA[0].A_STRESS_RT_MIN1))
                 {
                     return false;
                 }

@@ -256,7 +256,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 }
 
                 decimal A_STRESS_RT_VAL = (decimal)A_STRESS_VAL1_AND_A_STRESS_VAL2 / A_STRESS_VAL1_FOR_A_STRESS_VAL2;
-                if (ConverDataToDecimal(qlity[0].A_STRESS_RT_MIN1) < A_STRESS_RT_VAL)
+                if (A_STRESS_RT_VAL < ConverDataToDecimal(qlity[0].A_STRESS_RT_MIN1))
                 {
                     return false;
                 }

@@ -197,9 +197,9 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     #endregion
                     #region  CH性能判定
                     {
-                        // When no CH requirement row exists, or it has no impact direction,
-                        // writenumber stays 0 and the block below tags the plate, queues it and
-                        // returns true.
+                        // A requirement with no impact direction needs no test and passes, as in
+                        // the HC section. When no CH requirement row exists, writenumber stays 0
+                        // and the block below tags the plate, queues it and returns true.
                         if (lstQP_QLTY_MATR_CH.Count > 0)
                         {
                             if (ConverDataToString(lstQP_QLTY_MATR_CH[0].IMPACT_DIR) != string.Empty)
@@ -310,6 +310,10 @@ namespace dorrodor.IPD.Controller.IPD_PS
                                     break;
                                 }
 
+                            }
+                            else
+                            {
+                                writenumber = 1;
                             }
                         }
                         // Like the HC failures above, this path queues a manual record and returns true.

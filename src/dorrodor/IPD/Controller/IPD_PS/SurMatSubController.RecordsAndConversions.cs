@@ -319,10 +319,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
         /// <returns></returns>
         public static string GetTimeStamp()
         {
-            // The epoch is set to 1970-01-01 08:00 but compared against UtcNow. The value is
-            // therefore 8 hours of milliseconds below true Unix time, and receivers of TIMESTAMP
-            // depend on this offset.
-            return Convert.ToInt64((DateTime.UtcNow - new DateTime(1970, 1, 1, 8, 0, 0, 0)).TotalMilliseconds).ToString();
+            return Convert.ToInt64((DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalMilliseconds).ToString();
         }
 
         /// <summary>

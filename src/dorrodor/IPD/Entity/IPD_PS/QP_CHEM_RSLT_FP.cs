@@ -38,7 +38,7 @@ namespace dorrodor.IPD.Entity.IPD_PS
         /// </summary>
         [Persistent("CHEM_RSLT")]
         [DisplayName("修约值")]
-        public int CHEM_RSLT { get; set; }
+        public decimal CHEM_RSLT { get; set; }
         /// <summary>
         /// 05成分是否合格（Y/N）
         /// </summary>

@@ -51,13 +51,13 @@ namespace dorrodor.IPD.Entity.IpdPs
         ///:成品成分下限:
         [Persistent("CHEM_COMP_MIN")]
         [DisplayName("成品成分下限")]
-        public int CHEM_COMP_MIN{get;set;}
+        public decimal CHEM_COMP_MIN{get;set;}
         
 
         ///:成品成分上限:
         [Persistent("CHEM_COMP_MAX")]
         [DisplayName("成品成分上限")]
-        public int CHEM_COMP_MAX{get;set;}
+        public decimal CHEM_COMP_MAX{get;set;}
         
 
         ///:写入日期:
