@@ -128,13 +128,9 @@ namespace IPD_PS.Tests
             }
         }
 
-        [Fact]
-        public void Run_PassesPlateWhoseStressRatioIsAboveTheMinimum()
+        /// <summary>Runs for plate Fit, which the rows inserted before must let pass, then removes the rows.</summary>
+        private static void RunRecordsFitThenRemove()
         {
-            SurplusData.Insert();
-            // Slot 1 over slot 02: 450 / 300 = 1.5 against a minimum of 1.2.
-            Db.Execute("UPDATE telmerex.qp_test_rslt_ha SET a_stress_rt_val1 = '1', a_stress_val1 = '450', a_stress_val2 = '300' WHERE smp_no = $1", SurplusData.Fit.Substring(0, 10));
-            Db.Execute("UPDATE telmerex.qp_qlty_matr_ha SET a_stress_rt_fm1 = '102', a_stress_rt_min1 = '1.2' WHERE ord_no = $1", SurplusData.OrdNo);
             try
             {
                 Assert.Equal("1", Run(SurplusData.Fit));
@@ -148,21 +144,22 @@ namespace IPD_PS.Tests
         }
 
         [Fact]
+        public void Run_PassesPlateWhoseStressRatioIsAboveTheMinimum()
+        {
+            SurplusData.Insert();
+            // Slot 1 over slot 02: 450 / 300 = 1.5 against a minimum of 1.2.
+            Db.Execute("UPDATE telmerex.qp_test_rslt_ha SET a_stress_rt_val1 = '1', a_stress_val1 = '450', a_stress_val2 = '300' WHERE smp_no = $1", SurplusData.Fit.Substring(0, 10));
+            Db.Execute("UPDATE telmerex.qp_qlty_matr_ha SET a_stress_rt_fm1 = '102', a_stress_rt_min1 = '1.2' WHERE ord_no = $1", SurplusData.OrdNo);
+            RunRecordsFitThenRemove();
+        }
+
+        [Fact]
         public void Run_PassesPlateWhenTheImpactRequirementHasNoDirection()
         {
             SurplusData.Insert();
             Db.Row("telmerex.qp_qlty_matr_hc", ("ord_no", SurplusData.OrdNo), ("ord_item", SurplusData.OrdItem), ("knd", "1"), ("test_knd", "0"));
             Db.Row("telmerex.qp_test_rslt_hc", ("smp_no", SurplusData.Fit.Substring(0, 10)), ("test_knd", "0"));
-            try
-            {
-                Assert.Equal("1", Run(SurplusData.Fit));
-
-                Assert.Equal(2, Recorded(SurplusData.Fit));
-            }
-            finally
-            {
-                SurplusData.Remove();
-            }
+            RunRecordsFitThenRemove();
         }
 
         [Fact]
